@@ -24,9 +24,9 @@ static partial class Module1 {
     [FixedAddressValueType]
     static uint __exit_list_size_app_domain;
     [FixedAddressValueType]
-    static unsafe delegate*<void>* __onexitbegin_app_domain;
+    static unsafe void* __onexitbegin_app_domain;
     [FixedAddressValueType]
-    static unsafe delegate*<void>* __onexitend_app_domain;
+    static unsafe void* __onexitend_app_domain;
     [FixedAddressValueType]
     static unsafe void* gcHandleSlot;
     [FixedAddressValueType]
@@ -34,443 +34,444 @@ static partial class Module1 {
     [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _getFiberPtrId();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int p0);
     [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void __security_init_cookie();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ThrowModuleLoadException(string p0, Exception p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static void ThrowModuleLoadException(string p0, Exception p1) {
+        throw new b.ModuleLoadException(p0, p1);
+    }
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ThrowModuleLoadException(string p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    public static void ThrowModuleLoadException(string p0) {
+        throw new b.ModuleLoadException(p0, null);
+    }
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ReportUnknownFailure();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static void ThrowNestedModuleLoadException(Exception p0, Exception p1) {
+        throw new b.ModuleLoadExceptionHandlerException(p0, p1);
+    }
     [SuppressUnmanagedCodeSecurity]
-    public static extern void RegisterModuleUninitializer(EventHandler p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    public static void RegisterModuleUninitializer(EventHandler p0) {
+        AppDomain.CurrentDomain.DomainUnload += p0;
+        AppDomain.CurrentDomain.ProcessExit += p0;
+    }
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encode_pointer(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _decode_pointer(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void terminate();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe l* ConstructString(l* p0, l* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyString(l* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* GetStringChars(l* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DeleteArray(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe exception* ConstructException(exception* p0, exception* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyException(exception* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int EndDialog(HWND__* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ParseInt(sbyte* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetDlgItemTextA(HWND__* p0, int p1, sbyte* p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void SetStartupFlag([MarshalAs(UnmanagedType.U1)] bool p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int VarBstrCmp(char* p0, char* p1, uint p2, uint p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint SysStringByteLen(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Free(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* SysAllocStringLen(char* p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SysFreeString(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* SysAllocString(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void InitializeCriticalSection(_RTL_CRITICAL_SECTION* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int __CxxQueryExceptionSize();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxDetectRethrow(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int InterlockedDecrement(int* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int InterlockedIncrement(int* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlInternalQueryInterface(void* p0, ATL._ATL_INTMAP_ENTRY* p1, _GUID* p2, void** p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CoCreateInstance(_GUID* p0, IUnknown* p1, uint p2, _GUID* p3, void** p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int UnRegisterTypeLib(_GUID* p0, ushort p1, ushort p2, uint p3, tagSYSKIND p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlRegisterClassCategoriesHelper(_GUID* p0, ATL._ATL_CATMAP_ENTRY* p1, int p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlLoadTypeLib(HINSTANCE__* p0, char* p1, char** p2, ITypeLib** p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CopyWideStringSafe(char* p0, uint p1, char* p2, uint p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint SysStringLen(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* CharNextW(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlGetPerUserRegistration(bool* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HINSTANCE__* GetModuleHandleW(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegisterTypeLib(ITypeLib* p0, char* p1, char* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlComModuleGetClassObject(ATL._ATL_COM_MODULE70* p0, _GUID* p1, _GUID* p2, void** p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void AtlCallTermFunc(ATL._ATL_MODULE70* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int SetThreadLocale(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetThreadLocale();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlCreateRegistrar(IRegistrar** p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlUpdateRegistryFromResourceD(HINSTANCE__* p0, char* p1, int p2, ATL._ATL_REGMAP_ENTRY* p3, IRegistrar* p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CopyMemorySafe(void* p0, uint p1, void* p2, uint p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _recalloc(void* p0, uint p1, uint p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* calloc(uint p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe IUnknown* AtlComPtrAssign(IUnknown** p0, IUnknown* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* AllocateBlock(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int LoadTypeLib(char* p0, ITypeLib** p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* malloc(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int _resetstkoflw();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int lstrlenA(sbyte* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetModuleFileNameA(HINSTANCE__* p0, sbyte* p1, uint p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CompareWideStringsIgnoreCase(char* p0, char* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetErrorInfo(uint p0, IErrorInfo** p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void VariantInit(tagVARIANT* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* GetExceptionMessage(exception* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int VariantClear(tagVARIANT* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlAxGetHost(HWND__* p0, IUnknown** p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int DestroyWindow(HWND__* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void SetLastError(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetWindowLongA(HWND__* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* AllocateThunk();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int FlushInstructionCache(void* p0, void* p1, uint p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* GetCurrentProcess();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* AtlWinModuleExtractCreateWndData(ATL._ATL_WIN_MODULE70* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int AtlAxWinInit();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AtlAxCreateControlLicEx(char* p0, HWND__* p1, IStream* p2, IUnknown** p3, IUnknown** p4, _GUID* p5, IUnknown* p6, char* p7);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SendDlgItemMessageA(HWND__* p0, int p1, uint p2, uint p3, int p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int MapDialogRect(HWND__* p0, tagRECT* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetLastError();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetWindowPos(HWND__* p0, HWND__* p1, int p2, int p3, int p4, int p5, uint p6);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetWindowContextHelpId(HWND__* p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CreateStreamOnHGlobal(void* p0, int p1, IStream** p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GlobalUnlock(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* GlobalLock(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* GlobalAlloc(uint p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HWND__* GetWindow(HWND__* p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* LockResource(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* LoadResource(HINSTANCE__* p0, HRSRC__* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HRSRC__* FindResourceA(HINSTANCE__* p0, sbyte* p1, sbyte* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void AtlWinModuleAddCreateWndData(ATL._ATL_WIN_MODULE70* p0, ATL._AtlCreateWndData* p1, void* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HWND__* GetDesktopWindow();
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void FreeThunk(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetDlgItemTextA(HWND__* p0, int p1, sbyte* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double ceil(double p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe l* ConstructString(l* p0, sbyte* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe IUnknown* AtlComQIPtrAssign(IUnknown** p0, IUnknown* p1, _GUID* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe exception* ConstructException(exception* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe exception* ConstructException(exception* p0, sbyte** p1);
@@ -2128,13 +2129,13 @@ static partial class Module1 {
                     var newLast = CopyBackwardStructs(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
                     azl(newLast, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
-                    *(std.hs**)((nint)t + 16) = (std.hs*)(((nint)*(std.hs**)((nint)_Right + 16) - (nint)*(std.hs**)((nint)_Right + 12)) / 24 * 24 + (nint)*(std.hs**)((nint)t + 12));
+                    *(std.hs**)((nint)t + 16) = (std.hs*)(((nint)(*(std.hs**)((nint)_Right + 16)) - (nint)(*(std.hs**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.hs**)((nint)t + 12)));
                 } else {
                     int capacity;
                     if (first == null) {
                         capacity = 0;
                     } else {
-                        capacity = (int)(((nint)*(std.hs**)((nint)t + 20) - (nint)first) / 24);
+                        capacity = (int)(((nint)(*(std.hs**)((nint)t + 20)) - (nint)first) / 24);
                     }
                     if ((uint)count <= (uint)capacity) {
                         var sourceFirst = *(std.hs**)((nint)_Right + 12);
@@ -2146,7 +2147,7 @@ static partial class Module1 {
                             DestroyRange(t, first, last);
                             delete(*(void**)((nint)t + 12));
                         }
-                        var newCount = (uint)(((nint)*(std.hs**)((nint)_Right + 16) - (nint)*(std.hs**)((nint)_Right + 12)) / 24);
+                        var newCount = (uint)(((nint)(*(std.hs**)((nint)_Right + 16)) - (nint)(*(std.hs**)((nint)_Right + 12))) / 24);
                         if (ReserveStructVector(t, newCount)) {
                             *(std.hs**)((nint)t + 16) = bjj(t, *(std.hs**)((nint)_Right + 12), *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 12));
                         }
@@ -2416,7 +2417,7 @@ static partial class Module1 {
             do {
                 source = (std.hp*)((nint)source - 24);
                 current = source;
-                blc((std.hp*)((nint)offset + (nint)source), current);
+                AssignFloatVector((std.hp*)((nint)offset + (nint)source), current);
             } while (current != _First);
         }
         return result;
@@ -2469,16 +2470,16 @@ static partial class Module1 {
                 bkg(t);
             } else {
                 var first = *(float**)((nint)t + 12);
-                var size = (int)((nint)*(float**)((nint)t + 16) - (nint)first >> 2);
+                var size = (int)((nint)(*(float**)((nint)t + 16)) - (nint)first >> 2);
                 if ((uint)count <= (uint)size) {
                     CopyBackwardFloats(rightFirst, rightLast, first);
-                    *(float**)((nint)t + 16) = (float*)(((nint)*(float**)((nint)_Right + 16) - (nint)*(float**)((nint)_Right + 12) >> 2) * 4 + (nint)*(float**)((nint)t + 12));
+                    *(float**)((nint)t + 16) = (float*)(((nint)(*(float**)((nint)_Right + 16)) - (nint)(*(float**)((nint)_Right + 12)) >> 2) * 4 + (nint)(*(float**)((nint)t + 12)));
                 } else {
                     int capacity;
                     if (first == null) {
                         capacity = 0;
                     } else {
-                        capacity = (int)((nint)*(float**)((nint)t + 20) - (nint)first >> 2);
+                        capacity = (int)((nint)(*(float**)((nint)t + 20)) - (nint)first >> 2);
                     }
                     if ((uint)count <= (uint)capacity) {
                         var sourceFirst = *(float**)((nint)_Right + 12);
@@ -2489,7 +2490,7 @@ static partial class Module1 {
                         if (first != null) {
                             delete(first);
                         }
-                        var newCount = (uint)((nint)*(float**)((nint)_Right + 16) - (nint)*(float**)((nint)_Right + 12) >> 2);
+                        var newCount = (uint)((nint)(*(float**)((nint)_Right + 16)) - (nint)(*(float**)((nint)_Right + 12)) >> 2);
                         if (ReserveFloatVector(t, newCount)) {
                             *(float**)((nint)t + 16) = UninitializedCopyFloats(t, *(float**)((nint)_Right + 12), *(float**)((nint)_Right + 16), *(float**)((nint)t + 12));
                         }
@@ -2707,13 +2708,13 @@ static partial class Module1 {
                     var newLast = CopyVectorsForward(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
                     azm(newLast, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
-                    *(std.hp**)((nint)t + 16) = (std.hp*)(((nint)*(std.hp**)((nint)_Right + 16) - (nint)*(std.hp**)((nint)_Right + 12)) / 24 * 24 + (nint)*(std.hp**)((nint)t + 12));
+                    *(std.hp**)((nint)t + 16) = (std.hp*)(((nint)(*(std.hp**)((nint)_Right + 16)) - (nint)(*(std.hp**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.hp**)((nint)t + 12)));
                 } else {
                     int capacity;
                     if (first == null) {
                         capacity = 0;
                     } else {
-                        capacity = (int)(((nint)*(std.hp**)((nint)t + 20) - (nint)first) / 24);
+                        capacity = (int)(((nint)(*(std.hp**)((nint)t + 20)) - (nint)first) / 24);
                     }
                     if ((uint)count <= (uint)capacity) {
                         var sourceFirst = *(std.hp**)((nint)_Right + 12);
@@ -2725,7 +2726,7 @@ static partial class Module1 {
                             DestroyRange(t, first, last);
                             delete(*(void**)((nint)t + 12));
                         }
-                        var newCount = (uint)(((nint)*(std.hp**)((nint)_Right + 16) - (nint)*(std.hp**)((nint)_Right + 12)) / 24);
+                        var newCount = (uint)(((nint)(*(std.hp**)((nint)_Right + 16)) - (nint)(*(std.hp**)((nint)_Right + 12))) / 24);
                         if (ReserveStructVector(t, newCount)) {
                             *(std.hp**)((nint)t + 16) = bkx(t, *(std.hp**)((nint)_Right + 12), *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 12));
                         }

@@ -1,0 +1,454 @@
+// The native types that Module1 uses through pointers, laid out for 32-bit pointers.
+// Only the sizes matter to the managed code; the fields are read and written by offset.
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+[assembly: InternalsVisibleTo("Tests")]
+[assembly: InternalsVisibleTo("Example")]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct d { }
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+[NativeCppClass]
+struct l { }
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+[NativeCppClass]
+struct exception { }
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+[NativeCppClass]
+struct logic_error { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct _GUID { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct tagVARIANT { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct tagRECT { }
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+struct _RTL_CRITICAL_SECTION { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+struct _EXCEPTION_POINTERS { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct _s__ThrowInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct HWND__ { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct HMENU__ { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct HINSTANCE__ { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct HRSRC__ { }
+[StructLayout(LayoutKind.Sequential, Size = 18)]
+[NativeCppClass]
+struct DLGTEMPLATE { }
+[StructLayout(LayoutKind.Sequential, Size = 18)]
+[NativeCppClass]
+struct DLGITEMTEMPLATE { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+struct RtVertexSelectionWeight { }
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+[NativeCppClass]
+struct tagRtPoint { }
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+struct _Nonscalar_ptr_iterator_tag { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IUnknown { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IErrorInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRegistrar { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IStream { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct ITypeLib { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRcUndoRedoGroup { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRdMesh { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRdMeshSelection { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRnEncapsulator { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRnPlaneControlSurface { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsBaseNode { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsConnector { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsDataCache { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsDataObject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsEditor { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsEventLogSession { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+struct IRsNode { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+struct CRpNurbsPlugin { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct CRcApOpenToolbar { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct CRcLoadNurbsDialogCmd { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct CRcTopologyExample { }
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+struct CRnNurbsModifier { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+struct CRnPlaneControlSurface { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+struct CRsCmdFactory { }
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+[NativeCppClass]
+struct CRsDoFactory { }
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+[NativeCppClass]
+struct CRsNodeFactory { }
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+[NativeCppClass]
+struct CRsNurbsPluginModule { }
+[StructLayout(LayoutKind.Sequential, Size = 60)]
+[NativeCppClass]
+struct Catldlg { }
+enum tagSYSKIND { }
+enum RtMeshModifierFlags { rt_MESH_MOD_UPDATE = 1 }
+enum __enative_startup_state { __uninitialized, __initializing, __initialized }
+namespace ATL {
+    [StructLayout(LayoutKind.Sequential, Size = 40)]
+    [NativeCppClass]
+    struct CAtlModule { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct CComAutoDeleteCriticalSection { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct CComBSTR { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct CComCriticalSection { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct CComVariant { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct CWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct CWndProcThunk { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct _ATL_CATMAP_ENTRY { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)]
+    [NativeCppClass]
+    struct _ATL_COM_MODULE70 { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [NativeCppClass]
+    struct _ATL_INTMAP_ENTRY { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)]
+    [NativeCppClass]
+    struct _ATL_MODULE70 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct _ATL_REGMAP_ENTRY { }
+    [StructLayout(LayoutKind.Sequential, Size = 44)]
+    [NativeCppClass]
+    struct _ATL_WIN_MODULE70 { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [NativeCppClass]
+    struct _AtlCreateWndData { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct _U_MENUorID { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct ao { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ap { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ay { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct az { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ba { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct bb { }
+    [StructLayout(LayoutKind.Sequential, Size = 132)]
+    [NativeCppClass]
+    struct be { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
+    [NativeCppClass]
+    struct co { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct dd { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct dy { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct dz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ea { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct eb { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct ev { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct ew { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct ex { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct ey { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ez { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)]
+    [NativeCppClass]
+    struct fh { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)]
+    [NativeCppClass]
+    struct fi { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    struct fj { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct fu { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct fw { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct fx { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct fy { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct fz { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    struct ga { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct gb { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct gc { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    struct gd { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct gg { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct gh { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct gp { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct gr { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    struct gs { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct gu { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct gv { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct ha { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct hc { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct he { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [NativeCppClass]
+    struct hf { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct hg { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    struct hh { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct hi { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
+    [NativeCppClass]
+    struct hj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct hm { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct ie { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ig { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    struct ih { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct ii { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct iz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct jb { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct jf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct jg { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct jh { }
+}
+namespace ATL._ATL_SAFE_ALLOCA_IMPL {
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct cp {
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        [NativeCppClass]
+        internal struct CAtlSafeAllocBufferNode { }
+    }
+}
+namespace std {
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct hp { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct hq { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct hs { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct ht { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    struct kf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct hv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct hw { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct hx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct hy { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct kj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct kl { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct kn { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct jj { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct jk { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct jl { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct jm { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    struct ku { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlyBlock { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlyCell { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlyHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlyNode { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlyRecord { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlySlot { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
+    [NativeCppClass]
+    struct CopyOnlyToken { }
+}
+namespace b {
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [NativeCppClass]
+    struct LanguageSupport { }
+    class Progress {
+        public enum State { }
+    }
+    class ThisModule { }
+}

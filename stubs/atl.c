@@ -1,0 +1,17 @@
+/* Stand-in for the ATL library calls that the module imports: the module's term functions and
+ * the window-procedure thunk's memory. */
+#include "native.h"
+
+/* _ATL_MODULE70: cbSize, m_nLockCnt, then the list of term functions at +8. */
+typedef struct TermFunc { void(STDCALL *func)(unsigned); unsigned data; struct TermFunc *next; } TermFunc;
+void STDCALL AtlCallTermFunc(char *module) {
+    TermFunc **head = (TermFunc **)(module + 8);
+    while (*head) {
+        TermFunc *entry = *head;
+        *head = entry->next;
+        entry->func(entry->data);
+        __libc_free(entry);
+    }
+}
+
+void FreeThunk(void *thunk) { __libc_free(thunk); }
