@@ -16,8 +16,8 @@ static partial class Module1 {
     // Capacity, encoded begin and encoded end of the process exit list. Like the domain list's
     // ends, they are void*: Mono can't hold a pointer-to-function-pointer type.
     static uint ma;
-    static unsafe void* mb;
-    static unsafe void* mc;
+    internal static unsafe void* mb;
+    internal static unsafe void* mc;
     // The module globals that the exit-time destructors tear down.
     internal static ATL.co moduleSectionA;
     internal static CRsNodeFactory nodeFactory;
