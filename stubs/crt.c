@@ -61,7 +61,6 @@ static uintptr_t pointer_cookie(void) {
 }
 void *_encode_pointer(void *ptr) { return (void *)((uintptr_t)ptr ^ pointer_cookie()); }
 void *_decode_pointer(void *ptr) { return (void *)((uintptr_t)ptr ^ pointer_cookie()); }
-void *_encoded_null(void) { return _encode_pointer(NULL); }
 
 double ceil(double x) {
     if (!(x > -4503599627370496.0 && x < 4503599627370496.0))
