@@ -30,16 +30,15 @@ void *_recalloc(void *block, size_t count, size_t size) {
 }
 
 /* The checked copies return errno values: 0, EINVAL (22) for a null pointer, ERANGE (34) for a
- * destination shorter than the count. */
+ * destination shorter than the count. The memcpy_s form (CopyMemorySafe) clears the destination
+ * on failure. */
 int memmove_s(void *dest, size_t destSize, const void *src, size_t count) {
     if (count == 0)
         return 0;
     if (dest == NULL)
         return errno = EINVAL;
-    if (src == NULL) {
-        memset(dest, 0, destSize);
+    if (src == NULL)
         return errno = EINVAL;
-    }
     if (destSize < count)
         return errno = ERANGE;
     memmove(dest, src, count);
@@ -47,7 +46,7 @@ int memmove_s(void *dest, size_t destSize, const void *src, size_t count) {
 }
 int CopyMemorySafe(void *dest, size_t destSize, const void *src, size_t count) {
     int result = memmove_s(dest, destSize, src, count);
-    if (result == ERANGE)
+    if (result != 0 && dest != NULL)
         memset(dest, 0, destSize);
     return result;
 }

@@ -4,6 +4,8 @@
 #include "native.h"
 
 WCHAR *STDCALL SysAllocStringLen(const WCHAR *text, unsigned length) {
+    if (length > (0xFFFFFFFFu - 6) / 2)
+        return NULL;
     unsigned *block = __libc_malloc(4 + length * 2 + 2);
     if (block == NULL)
         return NULL;
