@@ -60,12 +60,12 @@ static partial class Module1 {
     }
     static unsafe void ahl() {
         if (ahj()) {
-            // A start that finds the native half half-started was entered again from inside it.
+            // A start that finds the native half's initialisation in progress was entered from inside
+            // it, as a load from the native half's own start would be.
             if (__native_startup_state == __enative_startup_state.__initializing) {
                 throw new InvalidOperationException("The native initialization of the module was entered again.");
             }
             if (__native_startup_state == __enative_startup_state.__uninitialized) {
-                __native_startup_state = __enative_startup_state.__initializing;
                 __native_startup_state = __enative_startup_state.__initialized;
                 lw = true;
             }
