@@ -26,8 +26,8 @@ static partial class Module1 {
     internal static CRsNurbsPluginModule pluginModule;
 
     /// <summary>
-    /// The module's start: the runtime runs it when the assembly loads. The handle carries the
-    /// failure message of the step that runs.
+    /// The module's start: the runtime runs it before the host first reaches into the module. The
+    /// handle carries the failure message of the step that runs.
     /// </summary>
     [ModuleInitializer]
     internal static unsafe void ModuleStart() {
