@@ -3,8 +3,8 @@ using System;
 static unsafe class Program {
     static void Main() {
         // The module's start runs when the host first reaches into it.
-        Console.WriteLine($"module started: {Host.Field("lt")} domain, process exit list of {Host.Field("ma")}, plug-in module size {Host.PluginModuleSize()}");
-        AppDomain.CurrentDomain.ProcessExit += (sender, e) => Console.WriteLine($"module at exit: plug-in module size {Host.PluginModuleSize()}, process exit list of {Host.Field("ma")}");
+        Console.WriteLine($"module started: {Host.Field("domainCount")} domain, process exit list of {Host.Field("__exit_list_size")}, plug-in module size {Host.PluginModuleSize()}");
+        AppDomain.CurrentDomain.ProcessExit += (sender, e) => Console.WriteLine($"module at exit: plug-in module size {Host.PluginModuleSize()}, process exit list of {Host.Field("__exit_list_size")}");
         Print<CRpNurbsPlugin>();
         Print<CRcApOpenToolbar>();
         Print<CRcLoadNurbsDialogCmd>();

@@ -9,7 +9,7 @@ static partial class Module1 {
     /// <summary>
     /// Throws the HRESULT. It never returns, so its callers go on only on success.
     /// </summary>
-    static void alm(int hr) {
+    static void AtlThrow(int hr) {
         throw new COMException(null, hr);
     }
     /// <summary>

@@ -8,16 +8,16 @@ static partial class Module1 {
     static __enative_startup_state __native_startup_state;
     // Per-process initialisation done, native initialisation done, and native initialisation done
     // by this module's start.
-    static bool lq;
-    static bool ls;
-    static bool lw;
+    static bool perProcessInitialized;
+    static bool nativeInitialized;
+    static bool nativeInitializedHere;
     // The count of domains that loaded the module.
-    static int lt;
+    static int domainCount;
     // Capacity, encoded begin and encoded end of the process exit list. Like the domain list's
     // ends, they are void*: Mono can't hold a pointer-to-function-pointer type.
-    static uint ma;
-    internal static unsafe void* mb;
-    internal static unsafe void* mc;
+    static uint __exit_list_size;
+    internal static unsafe void* __onexitbegin_m;
+    internal static unsafe void* __onexitend_m;
     // The module globals that the exit-time destructors tear down.
     internal static ATL.co moduleSectionA;
     internal static CRsNodeFactory nodeFactory;
@@ -40,7 +40,7 @@ static partial class Module1 {
             FreeNativeHandle(&languageSupport);
         }
     }
-    static unsafe void ahz(b.LanguageSupport* t) {
+    static unsafe void InitializeModule(b.LanguageSupport* t) {
         SetGCHandleTarget((d*)t, "The C++ module failed to load during vtable initialization.\n");
         ResetStartupProgress();
         ResetDomainProgress();
@@ -50,16 +50,16 @@ static partial class Module1 {
         ResetExitGuard();
         ResetExitHookFlag();
         // The process-wide step runs once per process; a later domain finds it done.
-        if (ShouldRunShutdown()) {
-            ReportAppDomainInitFailure(t);
+        if (NeedsInitialization()) {
+            InitializeDefaultAppDomain(t);
         }
         SetGCHandleTarget((d*)t, "The C++ module failed to load during appdomain initialization.\n");
         _initatexit_app_domain();
         RegisterUnloadEvents(t);
         exitHookRegistered = 1;
     }
-    static unsafe void ahl() {
-        if (ahj()) {
+    static unsafe void InitializeNativeAndPerProcess() {
+        if (HasNative()) {
             // A start that finds the native half's initialisation in progress was entered from inside
             // it, as a load from the native half's own start would be.
             if (__native_startup_state == __enative_startup_state.__initializing) {
@@ -67,11 +67,11 @@ static partial class Module1 {
             }
             if (__native_startup_state == __enative_startup_state.__uninitialized) {
                 __native_startup_state = __enative_startup_state.__initialized;
-                lw = true;
+                nativeInitializedHere = true;
             }
-            ls = true;
+            nativeInitialized = true;
         }
-        if (ahi()) {
+        if (HasPerProcess()) {
             _initatexit_m();
             // The module's process-wide static initialisers.
             RegisterAtExitA();
@@ -80,37 +80,37 @@ static partial class Module1 {
             RegisterAtExitD();
             ConstructPluginModule();
             RegisterAtExitE();
-            lq = true;
+            perProcessInitialized = true;
         }
     }
     /// <summary>
-    /// The module has process-wide static initialisers (the exit-time registrations that ahl runs).
+    /// The module has process-wide static initialisers (the exit-time registrations that InitializeNativeAndPerProcess runs).
     /// </summary>
-    static bool ahi() {
+    static bool HasPerProcess() {
         return true;
     }
     /// <summary>
     /// The module always has a native half (its CRT), started here and ended by _cexit.
     /// </summary>
-    static bool ahj() {
+    static bool HasNative() {
         return true;
     }
     /// <summary>
     /// The last domain out tears down what the process-wide step set up, if anything is left.
     /// </summary>
-    static unsafe void aic() {
-        if (ahi() && lq || ahj() && ls && __native_startup_state == __enative_startup_state.__initialized) {
+    static unsafe void UninitializeDefaultDomain() {
+        if (HasPerProcess() && perProcessInitialized || HasNative() && nativeInitialized && __native_startup_state == __enative_startup_state.__initialized) {
             RunProcessExit(null);
         }
     }
-    static object aio() {
+    static object GetLockObject() {
         var value = GetFiberValue();
         return (value == null) ? null : ((GCHandle)value).Target;
     }
-    static unsafe void ain(object value) {
+    static unsafe void SetLockObject(object value) {
         gcHandleSlot = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
-    static unsafe void aip() {
+    static unsafe void ReleaseLockObject() {
         var value = GetFiberValue();
         if (value != null) {
             ((GCHandle)value).Free();
@@ -124,17 +124,17 @@ static partial class Module1 {
         var locked = false;
         try {
             locked = EnterFiberLock();
-            var begin = (void**)_decode_pointer(mb);
-            var end = (void**)_decode_pointer(mc);
+            var begin = (void**)_decode_pointer(__onexitbegin_m);
+            var end = (void**)_decode_pointer(__onexitend_m);
             var count = (uint)(end - begin);
-            if (count >= ma) {
-                begin = (void**)Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr(ma * 2 * 4)).ToPointer();
+            if (count >= __exit_list_size) {
+                begin = (void**)Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr(__exit_list_size * 2 * 4)).ToPointer();
                 end = begin + count;
-                ma = ma * 2;
-                mb = _encode_pointer(begin);
+                __exit_list_size = __exit_list_size * 2;
+                __onexitbegin_m = _encode_pointer(begin);
             }
             *end = _encode_pointer((void*)func);
-            mc = _encode_pointer(end + 1);
+            __onexitend_m = _encode_pointer(end + 1);
         }
         finally {
             if (locked) {
@@ -144,7 +144,7 @@ static partial class Module1 {
         return 0;
     }
     static unsafe void _exit_callback() {
-        RunExitList(ref ma, mb, mc);
+        RunExitList(ref __exit_list_size, __onexitbegin_m, __onexitend_m);
     }
     static unsafe void _app_exit_callback() {
         RunExitList(ref __exit_list_size_app_domain, __onexitbegin_app_domain, __onexitend_app_domain);
@@ -176,39 +176,39 @@ static partial class Module1 {
             }
         }
     }
-    static unsafe void alz() {
+    static unsafe void DestroyModuleSectionA() {
         fixed (ATL.co* section = &moduleSectionA) {
             DeleteAutoCriticalSection(section);
         }
     }
-    static unsafe void amb() {
+    static unsafe void DestroyNodeFactory() {
         fixed (CRsNodeFactory* factory = &nodeFactory) {
             DeleteCriticalSectionFactory(factory);
         }
     }
-    static unsafe void amd() {
+    static unsafe void DestroyDoFactory() {
         fixed (CRsDoFactory* factory = &doFactory) {
             DeleteCriticalSectionFactory(factory);
         }
     }
-    static unsafe void amf() {
+    static unsafe void DestroyModuleSectionB() {
         fixed (ATL.co* section = &moduleSectionB) {
             DeleteAutoCriticalSection(section);
         }
     }
-    static unsafe void apy() {
+    static unsafe void DestroyPluginModuleGlobal() {
         fixed (CRsNurbsPluginModule* module = &pluginModule) {
             DestroyPluginModule(module);
         }
     }
-    static unsafe void aon(ATL.fh* t) {
-        apo((ATL.CAtlModule*)t);
+    static unsafe void TermModule(ATL.fh* t) {
+        TermModule((ATL.CAtlModule*)t);
     }
     /// <summary>
     /// The module object's teardown: a size field of 0 means it is down already. Its term
     /// functions run, its critical section goes, and the size field is cleared.
     /// </summary>
-    static unsafe void apo(ATL.CAtlModule* t) {
+    static unsafe void TermModule(ATL.CAtlModule* t) {
         if (*(int*)((nint)t + 4) != 0) {
             AtlCallTermFunc((ATL._ATL_MODULE70*)((nint)t + 4));
             DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((nint)t + 16));

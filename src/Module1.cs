@@ -488,11 +488,11 @@ static partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    static bool ShouldRunShutdown() {
+    static bool NeedsInitialization() {
         var result = default(bool);
-        // Shutdown runs only when this module started the process-level or domain-level
-        // initialization and has not already torn it down.
-        if (ahi() && !lq || ahj() && !ls && (int)__native_startup_state == 0) {
+        // The process-wide or native initialization is needed while it has not run yet, in this
+        // domain or an earlier one.
+        if (HasPerProcess() && !perProcessInitialized || HasNative() && !nativeInitialized && (int)__native_startup_state == 0) {
             result = true;
         } else {
             result = false;
@@ -520,9 +520,9 @@ static partial class Module1 {
     static void ResetStartupProgress() {
         startupProgressState = 0;
     }
-    static unsafe void ReportAppDomainInitFailure(b.LanguageSupport* t) {
+    static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* t) {
         SetGCHandleTarget((d*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        ahl();
+        InitializeNativeAndPerProcess();
     }
     [DebuggerStepThrough]
     static unsafe void RegisterUnloadEvents(b.LanguageSupport* t) {
@@ -538,13 +538,13 @@ static partial class Module1 {
     /// </summary>
     static unsafe int RunProcessExit(void* cookie) {
         _exit_callback();
-        lq = false;
-        if (lw) {
+        perProcessInitialized = false;
+        if (nativeInitializedHere) {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            lw = false;
+            nativeInitializedHere = false;
         }
-        ls = false;
+        nativeInitialized = false;
         return 0;
     }
     [PrePrepareMethod]
@@ -553,12 +553,12 @@ static partial class Module1 {
         // The exchange on exitGuard lets domain-exit callbacks run only once per domain, even if
         // the unload event fires again. Only the last domain out runs the process-wide teardown.
         if (exitHookRegistered != 0 && Interlocked.Exchange(ref exitGuard, 1) == 0) {
-            // lt counts the domains that loaded this module. The decrement result decides whether
+            // domainCount counts the domains that loaded this module. The decrement result decides whether
             // this is the final unload.
-            var isLast = Interlocked.Decrement(ref lt) == 0;
+            var isLast = Interlocked.Decrement(ref domainCount) == 0;
             _app_exit_callback();
             if (isLast) {
-                aic();
+                UninitializeDefaultDomain();
             }
         }
     }
@@ -566,10 +566,10 @@ static partial class Module1 {
     [DebuggerStepThrough]
     static unsafe void HandleUnloadException(b.LanguageSupport* t, Exception innerException) {
         try {
-            var isLast = Interlocked.Decrement(ref lt) == 0;
+            var isLast = Interlocked.Decrement(ref domainCount) == 0;
             RunAppExitCallback();
             if (isLast) {
-                aic();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception exception) {
@@ -593,10 +593,10 @@ static partial class Module1 {
             try {
             }
             finally {
-                Interlocked.Increment(ref lt);
+                Interlocked.Increment(ref domainCount);
                 registered = true;
             }
-            ahz(t);
+            InitializeModule(t);
         }
         catch (Exception exception) {
             // The count is rolled back only if it was taken. That keeps the count balanced when
@@ -664,7 +664,7 @@ static partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     static bool HasFiberValue() {
         var result = default(bool);
-        if (aio() == null) {
+        if (GetLockObject() == null) {
             result = false;
         } else {
             result = true;
@@ -680,7 +680,7 @@ static partial class Module1 {
         if (!HasFiberValue()) {
             object value = new object();
             gcHandleSlot = null;
-            ain(value);
+            SetLockObject(value);
             initDepth = 0;
         }
         initDepth += 1;
@@ -690,7 +690,7 @@ static partial class Module1 {
     static bool EnterFiberLock() {
         var entered = false;
         if (HasFiberValue()) {
-            Monitor.Enter(aio());
+            Monitor.Enter(GetLockObject());
             entered = true;
         }
         return entered;
@@ -700,7 +700,7 @@ static partial class Module1 {
     static bool ExitFiberLock() {
         var exited = false;
         if (HasFiberValue()) {
-            Monitor.Exit(aio());
+            Monitor.Exit(GetLockObject());
             exited = true;
         }
         return exited;
@@ -715,7 +715,7 @@ static partial class Module1 {
     static void DecrementInitDepth() {
         // The lock object is released when the outermost initialization unwinds.
         if ((initDepth -= 1) == 0) {
-            aip();
+            ReleaseLockObject();
         }
     }
     [DebuggerStepThrough]
@@ -726,9 +726,9 @@ static partial class Module1 {
             // 128 bytes hold 32 function pointers, matching the capacity of 32. The begin and end
             // pointers are stored encoded and start equal, which means the list is empty.
             var buffer = Marshal.AllocHGlobal(128);
-            mb = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
-            mc = mb;
-            ma = 32;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32;
             result = 1;
         }
         return result;
@@ -836,7 +836,7 @@ static partial class Module1 {
             var bstr = SysAllocString(pSrc);
             *(void**)t = bstr;
             if (bstr == null) {
-                alm(-2147024882);
+                AtlThrow(-2147024882);
             }
         }
         return t;
@@ -848,16 +848,16 @@ static partial class Module1 {
         return 0;
     }
     static unsafe void RegisterAtExitA() {
-        _atexit_m((delegate*<void>)&alz);
+        _atexit_m((delegate*<void>)&DestroyModuleSectionA);
     }
     static unsafe void RegisterAtExitB() {
-        _atexit_m((delegate*<void>)&amb);
+        _atexit_m((delegate*<void>)&DestroyNodeFactory);
     }
     static unsafe void RegisterAtExitC() {
-        _atexit_m((delegate*<void>)&amd);
+        _atexit_m((delegate*<void>)&DestroyDoFactory);
     }
     static unsafe void RegisterAtExitD() {
-        _atexit_m((delegate*<void>)&amf);
+        _atexit_m((delegate*<void>)&DestroyModuleSectionB);
     }
     static unsafe uint IncrementRefFieldA(ATL.ev* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 4));
@@ -946,13 +946,13 @@ static partial class Module1 {
         return 0;
     }
     static unsafe void DestroyPluginModule(CRsNurbsPluginModule* t) {
-        aon((ATL.fh*)t);
+        TermModule((ATL.fh*)t);
     }
     static unsafe uint IncrementPluginRef(ATL.fj* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 16));
     }
     static unsafe void ReleaseModule(ATL.fi* t) {
-        apo((ATL.CAtlModule*)t);
+        TermModule((ATL.CAtlModule*)t);
     }
     static unsafe int IncrementModuleRef(ATL.CAtlModule* t) {
         return InterlockedIncrement((int*)((nint)t + 8));
@@ -990,7 +990,7 @@ static partial class Module1 {
         return (uint)((nint)nameStart - (nint)lpszPathName >> 1);
     }
     static unsafe void ReleaseModule(ATL.CAtlModule* t) {
-        apo(t);
+        TermModule(t);
     }
     static unsafe int DecrementModuleRef(ATL.CAtlModule* t) {
         return InterlockedDecrement((int*)((nint)t + 8));
@@ -999,7 +999,7 @@ static partial class Module1 {
         return *(int*)((nint)t + 8);
     }
     static unsafe void RegisterAtExitE() {
-        _atexit_m((delegate*<void>)&apy);
+        _atexit_m((delegate*<void>)&DestroyPluginModuleGlobal);
     }
     static unsafe IUnknown* GetInterfacePointer(CRcLoadNurbsDialogCmd* t) {
         return (IUnknown*)((nint)t + 8);
@@ -1208,7 +1208,7 @@ static partial class Module1 {
     /// <summary>
     /// Copies nElements 4-byte elements. The CRT errno results map to HRESULTs: 0 and STRUNCATE
     /// (80) are success, ENOMEM becomes E_OUTOFMEMORY, EINVAL or ERANGE becomes E_INVALIDARG, and
-    /// anything else becomes E_FAIL. alm does not return on the error paths here.
+    /// anything else becomes E_FAIL. AtlThrow does not return on the error paths here.
     /// </summary>
     static unsafe void MoveArrayElements(ATL.ez* pDest, ATL.ez* pSrc, uint nElements) {
         var byteCount = nElements * 4;
@@ -1217,12 +1217,12 @@ static partial class Module1 {
             return;
         }
         if (result == 12) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
         if (result == 12 || result == 22 || result == 34) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
-        alm(-2147467259);
+        AtlThrow(-2147467259);
     }
     static unsafe void MoveArrayElements(ATL.gh* pDest, ATL.gh* pSrc, uint nElements) {
         var byteCount = nElements * 4;
@@ -1231,12 +1231,12 @@ static partial class Module1 {
             return;
         }
         if (result == 12) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
         if (result == 12 || result == 22 || result == 34) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
-        alm(-2147467259);
+        AtlThrow(-2147467259);
     }
     /// <summary>
     /// Compares the GUIDs as four 32-bit words. Returns 1 only when all 16 bytes are equal.
@@ -1254,7 +1254,7 @@ static partial class Module1 {
         if (uint.MaxValue - nRequestedSize >= 8) {
             totalSize = nRequestedSize + 8;
         } else {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
         var node = (ATL._ATL_SAFE_ALLOCA_IMPL.cp.CAtlSafeAllocBufferNode*)malloc(totalSize);
         if (node == null) {
@@ -1373,12 +1373,12 @@ static partial class Module1 {
             return;
         }
         if (result == 12) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
         if (result == 12 || result == 22 || result == 34) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
-        alm(-2147467259);
+        AtlThrow(-2147467259);
     }
     static unsafe IUnknown* GetInterfacePointer(CRnNurbsModifier* t) {
         return (IUnknown*)((nint)t + 12);
@@ -1455,7 +1455,7 @@ static partial class Module1 {
         var first = *(std.hs**)((nint)t + 12);
         if (first != null) {
             var category = default(_Nonscalar_ptr_iterator_tag);
-            azl(first, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
+            DestroyVectorRange(first, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
             delete(*(void**)((nint)t + 12));
         }
         *(int*)((nint)t + 12) = 0;
@@ -1466,7 +1466,7 @@ static partial class Module1 {
         var first = *(std.hp**)((nint)t + 12);
         if (first != null) {
             var category = default(_Nonscalar_ptr_iterator_tag);
-            azm(first, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
+            DestroyVectorRange(first, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
             delete(*(void**)((nint)t + 12));
         }
         *(int*)((nint)t + 12) = 0;
@@ -1478,11 +1478,11 @@ static partial class Module1 {
     }
     static unsafe void DestroyRange(std.hq* t, std.hs* _First, std.hs* _Last) {
         var category = default(_Nonscalar_ptr_iterator_tag);
-        azl(_First, _Last, (std.CopyOnlyBlock*)((nint)t + 8), category);
+        DestroyVectorRange(_First, _Last, (std.CopyOnlyBlock*)((nint)t + 8), category);
     }
     static unsafe void DestroyRange(std.hs* t, std.hp* _First, std.hp* _Last) {
         var category = default(_Nonscalar_ptr_iterator_tag);
-        azm(_First, _Last, (std.CopyOnlyCell*)((nint)t + 8), category);
+        DestroyVectorRange(_First, _Last, (std.CopyOnlyCell*)((nint)t + 8), category);
     }
     static unsafe void DeallocateBlock(std.CopyOnlyCell* t, std.hp* _Ptr, uint _Count) {
         delete(_Ptr);
@@ -1631,12 +1631,12 @@ static partial class Module1 {
             return;
         }
         if (result == 12) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
         if (result == 12 || result == 22 || result == 34) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
-        alm(-2147467259);
+        AtlThrow(-2147467259);
     }
     static unsafe void MoveArrayElements(ATL.ii* pDest, ATL.ii* pSrc, uint nElements) {
         var byteCount = nElements * 4;
@@ -1645,12 +1645,12 @@ static partial class Module1 {
             return;
         }
         if (result == 12) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
         if (result == 12 || result == 22 || result == 34) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
-        alm(-2147467259);
+        AtlThrow(-2147467259);
     }
     static unsafe void ClearVariantWrapper(ATL.CComVariant* t) {
         VariantClear((tagVARIANT*)t);
@@ -1738,12 +1738,12 @@ static partial class Module1 {
             var result = CopyMemorySafe(*(void**)t, (uint)length, psz, (uint)length);
             if (result != 0 && result != 80) {
                 if (result == 12) {
-                    alm(-2147024882);
+                    AtlThrow(-2147024882);
                 }
                 if (result == 12 || result == 22 || result == 34) {
-                    alm(-2147024809);
+                    AtlThrow(-2147024809);
                 }
-                alm(-2147467259);
+                AtlThrow(-2147467259);
             }
         }
     }
@@ -1756,20 +1756,20 @@ static partial class Module1 {
     /// </summary>
     static unsafe void ReallocStringBuffer(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength) {
         if (ppBuff == null) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
         if (nLength < 0) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
         if (pszFixedBuffer == null) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
         var current = *ppBuff;
         if (current != pszFixedBuffer) {
             if (nLength > nFixedBufferLength) {
                 var reallocated = (sbyte*)_recalloc(current, (uint)nLength, 1);
                 if (reallocated == null) {
-                    alm(-2147024882);
+                    AtlThrow(-2147024882);
                 }
                 *ppBuff = reallocated;
             } else {
@@ -1782,7 +1782,7 @@ static partial class Module1 {
             *ppBuff = pszFixedBuffer;
         }
         if (*ppBuff == null) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
     }
     /// <summary>
@@ -1865,7 +1865,7 @@ static partial class Module1 {
             var bstr = SysAllocStringLen(null, (uint)nSize);
             *(void**)t = bstr;
             if (bstr == null) {
-                alm(-2147024882);
+                AtlThrow(-2147024882);
             }
         }
         return t;
@@ -1876,12 +1876,12 @@ static partial class Module1 {
             return;
         }
         if (result == 12) {
-            alm(-2147024882);
+            AtlThrow(-2147024882);
         }
         if (result == 12 || result == 22 || result == 34) {
-            alm(-2147024809);
+            AtlThrow(-2147024809);
         }
-        alm(-2147467259);
+        AtlThrow(-2147467259);
     }
     /// <summary>
     /// Walks a list of records, each an id word, a message word, a length dword and then the data.
@@ -2120,7 +2120,7 @@ static partial class Module1 {
             var rightFirst = *(std.hs**)((nint)_Right + 12);
             var count = (int)(((nint)rightLast - (nint)rightFirst) / 24);
             if (count == 0) {
-                bgt(t);
+                ClearVector(t);
             } else {
                 var last = *(std.hs**)((nint)t + 16);
                 var first = *(std.hs**)((nint)t + 12);
@@ -2128,7 +2128,7 @@ static partial class Module1 {
                 if ((uint)count <= (uint)size) {
                     var newLast = CopyBackwardStructs(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
-                    azl(newLast, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
+                    DestroyVectorRange(newLast, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
                     *(std.hs**)((nint)t + 16) = (std.hs*)(((nint)(*(std.hs**)((nint)_Right + 16)) - (nint)(*(std.hs**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.hs**)((nint)t + 12)));
                 } else {
                     int capacity;
@@ -2141,7 +2141,7 @@ static partial class Module1 {
                         var sourceFirst = *(std.hs**)((nint)_Right + 12);
                         var sourceMid = (std.hs*)(size * 24 + (nint)sourceFirst);
                         CopyBackwardStructs(sourceFirst, sourceMid, first);
-                        *(std.hs**)((nint)t + 16) = bjj(t, sourceMid, *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 16));
+                        *(std.hs**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 16));
                     } else {
                         if (first != null) {
                             DestroyRange(t, first, last);
@@ -2149,7 +2149,7 @@ static partial class Module1 {
                         }
                         var newCount = (uint)(((nint)(*(std.hs**)((nint)_Right + 16)) - (nint)(*(std.hs**)((nint)_Right + 12))) / 24);
                         if (ReserveStructVector(t, newCount)) {
-                            *(std.hs**)((nint)t + 16) = bjj(t, *(std.hs**)((nint)_Right + 12), *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 12));
+                            *(std.hs**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.hs**)((nint)_Right + 12), *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 12));
                         }
                     }
                 }
@@ -2223,9 +2223,9 @@ static partial class Module1 {
             return false;
         }
         if (1073741823u < _Capacity) {
-            bhm();
+            FloatVectorTooLong();
         }
-        var buffer = bhn((std.CopyOnlyRecord*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.CopyOnlyRecord*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 4);
@@ -2254,9 +2254,9 @@ static partial class Module1 {
         // 178956970 is the largest count of 24-byte elements a 32-bit size can hold: 0xFFFFFFFF /
         // 24.
         if (178956970u < _Capacity) {
-            bhq();
+            FloatVectorTableTooLong();
         }
-        var buffer = bhr((std.CopyOnlyBlock*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.CopyOnlyBlock*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 24);
@@ -2271,9 +2271,9 @@ static partial class Module1 {
             return false;
         }
         if (178956970u < _Capacity) {
-            bht();
+            FloatVectorListTooLong();
         }
-        var buffer = bhu((std.CopyOnlyCell*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.CopyOnlyCell*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 24);
@@ -2288,9 +2288,9 @@ static partial class Module1 {
             return false;
         }
         if (1073741823u < _Capacity) {
-            bib();
+            UintVectorTooLong();
         }
-        var buffer = bid((std.CopyOnlySlot*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.CopyOnlySlot*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 4);
@@ -2467,7 +2467,7 @@ static partial class Module1 {
             var count = (int)((nint)rightLast - (nint)rightFirst >> 2);
             // An empty source clears the target and keeps its storage.
             if (count == 0) {
-                bkg(t);
+                ClearVector(t);
             } else {
                 var first = *(float**)((nint)t + 12);
                 var size = (int)((nint)(*(float**)((nint)t + 16)) - (nint)first >> 2);
@@ -2512,7 +2512,7 @@ static partial class Module1 {
             if (_Ptr == null) {
                 constructed = true;
             } else {
-                bfr(_Ptr, _Val);
+                CopyConstructVector(_Ptr, _Val);
                 constructed = true;
             }
         }
@@ -2530,7 +2530,7 @@ static partial class Module1 {
             if (_Ptr == null) {
                 constructed = true;
             } else {
-                bfl(_Ptr, _Val);
+                CopyConstructVector(_Ptr, _Val);
                 constructed = true;
             }
         }
@@ -2699,7 +2699,7 @@ static partial class Module1 {
             var rightFirst = *(std.hp**)((nint)_Right + 12);
             var count = (int)(((nint)rightLast - (nint)rightFirst) / 24);
             if (count == 0) {
-                bkq(t);
+                ClearVector(t);
             } else {
                 var last = *(std.hp**)((nint)t + 16);
                 var first = *(std.hp**)((nint)t + 12);
@@ -2707,7 +2707,7 @@ static partial class Module1 {
                 if ((uint)count <= (uint)size) {
                     var newLast = CopyVectorsForward(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
-                    azm(newLast, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
+                    DestroyVectorRange(newLast, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
                     *(std.hp**)((nint)t + 16) = (std.hp*)(((nint)(*(std.hp**)((nint)_Right + 16)) - (nint)(*(std.hp**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.hp**)((nint)t + 12)));
                 } else {
                     int capacity;
@@ -2720,7 +2720,7 @@ static partial class Module1 {
                         var sourceFirst = *(std.hp**)((nint)_Right + 12);
                         var sourceMid = (std.hp*)(size * 24 + (nint)sourceFirst);
                         CopyVectorsForward(sourceFirst, sourceMid, first);
-                        *(std.hp**)((nint)t + 16) = bkx(t, sourceMid, *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 16));
+                        *(std.hp**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 16));
                     } else {
                         if (first != null) {
                             DestroyRange(t, first, last);
@@ -2728,7 +2728,7 @@ static partial class Module1 {
                         }
                         var newCount = (uint)(((nint)(*(std.hp**)((nint)_Right + 16)) - (nint)(*(std.hp**)((nint)_Right + 12))) / 24);
                         if (ReserveStructVector(t, newCount)) {
-                            *(std.hp**)((nint)t + 16) = bkx(t, *(std.hp**)((nint)_Right + 12), *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 12));
+                            *(std.hp**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.hp**)((nint)_Right + 12), *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 12));
                         }
                     }
                 }
@@ -2911,16 +2911,16 @@ static partial class Module1 {
         if (hr >= 0) {
             var result = CopyMemorySafe(pDest, 16, t, 16);
             if (result == 12) {
-                alm(-2147024882);
+                AtlThrow(-2147024882);
             }
             if (result == 12 || result == 22 || result == 34) {
-                alm(-2147024809);
+                AtlThrow(-2147024809);
             }
             if (result == 0 || result == 80 || result == 12 || result == 22 || result == 34) {
                 *(ushort*)t = 0;
                 hr = 0;
             } else {
-                alm(-2147467259);
+                AtlThrow(-2147467259);
             }
         }
         return hr;

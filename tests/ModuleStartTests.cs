@@ -10,12 +10,12 @@ public unsafe class ModuleStartTests {
     static void RecordB() => ran.Append('B');
     static void RecordC() => ran.Append('C');
 
-    static uint ProcessExitEntries() => (uint)((byte*)Module1._decode_pointer(Module1.mc) - (byte*)Module1._decode_pointer(Module1.mb)) / 4;
+    static uint ProcessExitEntries() => (uint)((byte*)Module1._decode_pointer(Module1.__onexitend_m) - (byte*)Module1._decode_pointer(Module1.__onexitbegin_m)) / 4;
 
     [Test, Order(1)]
     public void LoadingCountsTheDomainAndRegistersTheFiveDestructors() {
-        Assert.AreEqual(1, Module.Get<int>("lt"));
-        Assert.AreEqual(32u, Module.Get<uint>("ma"));
+        Assert.AreEqual(1, Module.Get<int>("domainCount"));
+        Assert.AreEqual(32u, Module.Get<uint>("__exit_list_size"));
         Assert.AreEqual(5u, ProcessExitEntries());
         Assert.AreEqual(32u, Module.Get<uint>("__exit_list_size_app_domain"));
         Assert.AreEqual(1, Module.Get<int>("exitHookRegistered"));
@@ -23,9 +23,9 @@ public unsafe class ModuleStartTests {
     }
     [Test, Order(2)]
     public void ExitListGrowsRunsLastInFirstOutOnceAndTheLockDepthFalls() {
-        var size = Module.Get<uint>("ma");
-        var begin = Module1.mb;
-        var end = Module1.mc;
+        var size = Module.Get<uint>("__exit_list_size");
+        var begin = Module1.__onexitbegin_m;
+        var end = Module1.__onexitend_m;
         var depth = Module.Get<int>("initDepth");
         var atexit = (delegate*<void*, int>)typeof(Module1).GetMethod("_atexit_m", BindingFlags.NonPublic | BindingFlags.Static).MethodHandle.GetFunctionPointer();
         var exitCallback = (delegate*<void>)Module.Fn("_exit_callback");
@@ -37,7 +37,7 @@ public unsafe class ModuleStartTests {
                 atexit((delegate*<void>)&RecordB);
             }
             atexit((delegate*<void>)&RecordC);
-            Assert.AreEqual(64u, Module.Get<uint>("ma"));
+            Assert.AreEqual(64u, Module.Get<uint>("__exit_list_size"));
             ran.Clear();
             exitCallback();
             Assert.AreEqual("C" + new string('B', 35) + "A", ran.ToString());
@@ -47,9 +47,9 @@ public unsafe class ModuleStartTests {
             Assert.AreEqual(depth, Module.Get<int>("initDepth"));
         }
         finally {
-            Module.Set("ma", size);
-            Module1.mb = begin;
-            Module1.mc = end;
+            Module.Set("__exit_list_size", size);
+            Module1.__onexitbegin_m = begin;
+            Module1.__onexitend_m = end;
         }
     }
     [Test, Order(3)]
@@ -59,7 +59,7 @@ public unsafe class ModuleStartTests {
         b.LanguageSupport support;
         allocate(&support);
         // A start that finds the native half half-started fails in the process-wide step.
-        Module.Set("lq", false);
+        Module.Set("perProcessInitialized", false);
         Module.Set("__native_startup_state", Enum.ToObject(typeof(__enative_startup_state), 1));
         try {
             run(&support);
@@ -69,12 +69,12 @@ public unsafe class ModuleStartTests {
             Assert.AreEqual("The C++ module failed to load while attempting to initialize the default appdomain.\n", e.Message);
             Assert.IsInstanceOf<InvalidOperationException>(e.InnerException);
         }
-        Assert.AreEqual(1, Module.Get<int>("lt"));
+        Assert.AreEqual(1, Module.Get<int>("domainCount"));
         // Put the domain back as loading left it.
-        Module.Set("lq", true);
+        Module.Set("perProcessInitialized", true);
         Module.Set("__native_startup_state", Enum.ToObject(typeof(__enative_startup_state), 2));
         run(&support);
-        Module.Set("lt", 1);
+        Module.Set("domainCount", 1);
         ((delegate*<b.LanguageSupport*, void>)Module.Fn("FreeNativeHandle", typeof(b.LanguageSupport*)))(&support);
         Assert.AreEqual(1, Module.Get<int>("exitHookRegistered"));
     }
@@ -93,14 +93,14 @@ public unsafe class ModuleStartTests {
             }
             var unload = (delegate*<object, EventArgs, void>)Module.Fn("OnDomainUnload", typeof(object), typeof(EventArgs));
             unload(null, EventArgs.Empty);
-            Assert.AreEqual(0, Module.Get<int>("lt"));
-            Assert.AreEqual(0u, Module.Get<uint>("ma"));
+            Assert.AreEqual(0, Module.Get<int>("domainCount"));
+            Assert.AreEqual(0u, Module.Get<uint>("__exit_list_size"));
             Assert.AreEqual(new[] { false, false, false, false }, new[] { *flags[0], *flags[1], *flags[2], *flags[3] });
             Assert.AreEqual(0, Host.PluginModuleSize());
-            Assert.IsFalse(Module.Get<bool>("lq"));
+            Assert.IsFalse(Module.Get<bool>("perProcessInitialized"));
             // A second unload finds the domain's exit done and runs nothing.
             unload(null, EventArgs.Empty);
-            Assert.AreEqual(0, Module.Get<int>("lt"));
+            Assert.AreEqual(0, Module.Get<int>("domainCount"));
         }
     }
 }
