@@ -31,7 +31,7 @@ static partial class Module1 {
     /// </summary>
     [ModuleInitializer]
     internal static unsafe void ModuleStart() {
-        b.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         AllocateNativeHandle(&languageSupport);
         try {
             RunManagedEntry(&languageSupport);
@@ -40,8 +40,8 @@ static partial class Module1 {
             FreeNativeHandle(&languageSupport);
         }
     }
-    static unsafe void InitializeModule(b.LanguageSupport* t) {
-        SetGCHandleTarget((d*)t, "The C++ module failed to load during vtable initialization.\n");
+    static unsafe void InitializeModule(CrtImplementationDetails.LanguageSupport* t) {
+        SetGCHandleTarget((gcroot*)t, "The C++ module failed to load during vtable initialization.\n");
         ResetStartupProgress();
         ResetDomainProgress();
         ResetThreadProgress();
@@ -53,7 +53,7 @@ static partial class Module1 {
         if (NeedsInitialization()) {
             InitializeDefaultAppDomain(t);
         }
-        SetGCHandleTarget((d*)t, "The C++ module failed to load during appdomain initialization.\n");
+        SetGCHandleTarget((gcroot*)t, "The C++ module failed to load during appdomain initialization.\n");
         _initatexit_app_domain();
         RegisterUnloadEvents(t);
         exitHookRegistered = 1;
@@ -216,7 +216,7 @@ static partial class Module1 {
         }
     }
 }
-namespace b {
+namespace CrtImplementationDetails {
     /// <summary>
     /// The module failed to load: the message names the step, the inner exception says why.
     /// </summary>

@@ -10,17 +10,17 @@ static partial class Module1 {
     [FixedAddressValueType]
     static int exitGuard;
     [FixedAddressValueType]
-    static b.Progress.State startupProgressState;
+    static CrtImplementationDetails.Progress.State startupProgressState;
     [FixedAddressValueType]
     static bool unloadPending;
     [FixedAddressValueType]
-    static b.Progress.State moduleProgressState;
+    static CrtImplementationDetails.Progress.State moduleProgressState;
     [FixedAddressValueType]
     static int exitHookRegistered;
     [FixedAddressValueType]
-    static b.Progress.State threadProgressState;
+    static CrtImplementationDetails.Progress.State threadProgressState;
     [FixedAddressValueType]
-    static b.Progress.State domainProgressState;
+    static CrtImplementationDetails.Progress.State domainProgressState;
     [FixedAddressValueType]
     static uint __exit_list_size_app_domain;
     [FixedAddressValueType]
@@ -47,11 +47,11 @@ static partial class Module1 {
     public static extern void Sleep(uint p0);
     [SuppressUnmanagedCodeSecurity]
     public static void ThrowModuleLoadException(string p0, Exception p1) {
-        throw new b.ModuleLoadException(p0, p1);
+        throw new CrtImplementationDetails.ModuleLoadException(p0, p1);
     }
     [SuppressUnmanagedCodeSecurity]
     public static void ThrowModuleLoadException(string p0) {
-        throw new b.ModuleLoadException(p0, null);
+        throw new CrtImplementationDetails.ModuleLoadException(p0, null);
     }
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -59,7 +59,7 @@ static partial class Module1 {
     public static extern void ReportUnknownFailure();
     [SuppressUnmanagedCodeSecurity]
     public static void ThrowNestedModuleLoadException(Exception p0, Exception p1) {
-        throw new b.ModuleLoadExceptionHandlerException(p0, p1);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException(p0, p1);
     }
     [SuppressUnmanagedCodeSecurity]
     public static void RegisterModuleUninitializer(EventHandler p0) {
@@ -89,15 +89,15 @@ static partial class Module1 {
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe l* ConstructString(l* p0, l* p1);
+    public static extern unsafe basic_string* ConstructString(basic_string* p0, basic_string* p1);
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DestroyString(l* p0);
+    public static extern unsafe void DestroyString(basic_string* p0);
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* GetStringChars(l* p0);
+    public static extern unsafe sbyte* GetStringChars(basic_string* p0);
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -458,7 +458,7 @@ static partial class Module1 {
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe l* ConstructString(l* p0, sbyte* p1);
+    public static extern unsafe basic_string* ConstructString(basic_string* p0, sbyte* p1);
     [DllImport("Module1Native", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -520,13 +520,13 @@ static partial class Module1 {
     static void ResetStartupProgress() {
         startupProgressState = 0;
     }
-    static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* t) {
-        SetGCHandleTarget((d*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* t) {
+        SetGCHandleTarget((gcroot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeNativeAndPerProcess();
     }
     [DebuggerStepThrough]
-    static unsafe void RegisterUnloadEvents(b.LanguageSupport* t) {
-        SetGCHandleTarget((d*)t, "The C++ module failed to load during registration for the unload events.\n");
+    static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* t) {
+        SetGCHandleTarget((gcroot*)t, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(new EventHandler(OnDomainUnload));
     }
     static void RunAppExitCallback() {
@@ -564,7 +564,7 @@ static partial class Module1 {
     }
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    static unsafe void HandleUnloadException(b.LanguageSupport* t, Exception innerException) {
+    static unsafe void HandleUnloadException(CrtImplementationDetails.LanguageSupport* t, Exception innerException) {
         try {
             var isLast = Interlocked.Decrement(ref domainCount) == 0;
             RunAppExitCallback();
@@ -582,13 +582,13 @@ static partial class Module1 {
     }
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    static unsafe void RunManagedEntry(b.LanguageSupport* t) {
+    static unsafe void RunManagedEntry(CrtImplementationDetails.LanguageSupport* t) {
         var registered = false;
         // The increment sits in a constrained finally, so the count and the flag cannot get out of
         // step if a thread abort arrives.
         RuntimeHelpers.PrepareConstrainedRegions();
         try {
-            SetGCHandleTarget((d*)t, "The C++ module failed to load.\n");
+            SetGCHandleTarget((gcroot*)t, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try {
             }
@@ -606,45 +606,45 @@ static partial class Module1 {
             }
             // The message stored in the handle describes the stage that failed. Each step
             // overwrites it before it runs.
-            ThrowModuleLoadException(GetGCHandleTarget((d*)t), exception);
+            ThrowModuleLoadException(GetGCHandleTarget((gcroot*)t), exception);
         }
         catch {
             if (registered) {
                 HandleUnloadException(t, null);
             }
-            ThrowModuleLoadException(GetGCHandleTarget((d*)t), null);
+            ThrowModuleLoadException(GetGCHandleTarget((gcroot*)t), null);
         }
     }
-    static unsafe b.LanguageSupport* AllocateNativeHandle(b.LanguageSupport* t) {
-        AllocGCHandle((d*)t);
+    static unsafe CrtImplementationDetails.LanguageSupport* AllocateNativeHandle(CrtImplementationDetails.LanguageSupport* t) {
+        AllocGCHandle((gcroot*)t);
         return t;
     }
-    static unsafe void FreeNativeHandle(b.LanguageSupport* t) {
-        FreeGCHandle((d*)t);
+    static unsafe void FreeNativeHandle(CrtImplementationDetails.LanguageSupport* t) {
+        FreeGCHandle((gcroot*)t);
     }
     /// <summary>
     /// The GCHandle lives in the first pointer of the native object, so native code can carry a
     /// managed string. It must be released with FreeGCHandle.
     /// </summary>
     [DebuggerStepThrough]
-    static unsafe d* AllocGCHandle(d* t) {
+    static unsafe gcroot* AllocGCHandle(gcroot* t) {
         var handle = GCHandle.Alloc(null);
         *(void**)t = (void*)(IntPtr)handle;
         return t;
     }
     [DebuggerStepThrough]
-    static unsafe void FreeGCHandle(d* t) {
+    static unsafe void FreeGCHandle(gcroot* t) {
         var handle = (GCHandle)new IntPtr(*(void**)t);
         handle.Free();
         *(void**)t = null;
     }
     [DebuggerStepThrough]
-    static unsafe d* SetGCHandleTarget(d* t, string format) {
+    static unsafe gcroot* SetGCHandleTarget(gcroot* t, string format) {
         var handle = (GCHandle)new IntPtr(*(void**)t);
         handle.Target = format;
         return t;
     }
-    static unsafe string GetGCHandleTarget(d* t) {
+    static unsafe string GetGCHandleTarget(gcroot* t) {
         var handle = (GCHandle)new IntPtr(*(void**)t);
         return (string)handle.Target;
     }
@@ -747,11 +747,11 @@ static partial class Module1 {
     }
     static unsafe sbyte* GetLogicErrorMessage(logic_error* t) {
         // The message string sits at offset 12 of the logic_error object.
-        return GetStringChars((l*)((nint)t + 12));
+        return GetStringChars((basic_string*)((nint)t + 12));
     }
     [DebuggerStepThrough]
     static ModuleHandle GetThisModuleHandle() {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
     [DebuggerStepThrough]
     static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken) {

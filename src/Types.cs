@@ -6,10 +6,7 @@ using System.Runtime.InteropServices;
 [assembly: InternalsVisibleTo("Example")]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [NativeCppClass]
-struct d { }
-[StructLayout(LayoutKind.Sequential, Size = 28)]
-[NativeCppClass]
-struct l { }
+struct gcroot { }
 [StructLayout(LayoutKind.Sequential, Size = 12)]
 [NativeCppClass]
 struct exception { }
@@ -370,6 +367,9 @@ namespace ATL._ATL_SAFE_ALLOCA_IMPL {
     }
 }
 namespace std {
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [NativeCppClass]
+    struct basic_string { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     struct hp { }
@@ -443,7 +443,7 @@ namespace std {
     [NativeCppClass]
     struct CopyOnlyToken { }
 }
-namespace b {
+namespace CrtImplementationDetails {
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct LanguageSupport { }

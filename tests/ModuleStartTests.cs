@@ -54,9 +54,9 @@ public unsafe class ModuleStartTests {
     }
     [Test, Order(3)]
     public void AFailingStepSurfacesWithItsMessageAndGivesTheDomainCountBack() {
-        var allocate = (delegate*<b.LanguageSupport*, b.LanguageSupport*>)Module.Fn("AllocateNativeHandle", typeof(b.LanguageSupport*));
-        var run = (delegate*<b.LanguageSupport*, void>)Module.Fn("RunManagedEntry", typeof(b.LanguageSupport*));
-        b.LanguageSupport support;
+        var allocate = (delegate*<CrtImplementationDetails.LanguageSupport*, CrtImplementationDetails.LanguageSupport*>)Module.Fn("AllocateNativeHandle", typeof(CrtImplementationDetails.LanguageSupport*));
+        var run = (delegate*<CrtImplementationDetails.LanguageSupport*, void>)Module.Fn("RunManagedEntry", typeof(CrtImplementationDetails.LanguageSupport*));
+        CrtImplementationDetails.LanguageSupport support;
         allocate(&support);
         // A start that finds the native half half-started fails in the process-wide step.
         Module.Set("perProcessInitialized", false);
@@ -65,7 +65,7 @@ public unsafe class ModuleStartTests {
             run(&support);
             Assert.Fail("the start went through");
         }
-        catch (b.ModuleLoadException e) {
+        catch (CrtImplementationDetails.ModuleLoadException e) {
             Assert.AreEqual("The C++ module failed to load while attempting to initialize the default appdomain.\n", e.Message);
             Assert.IsInstanceOf<InvalidOperationException>(e.InnerException);
         }
@@ -75,7 +75,7 @@ public unsafe class ModuleStartTests {
         Module.Set("__native_startup_state", Enum.ToObject(typeof(__enative_startup_state), 2));
         run(&support);
         Module.Set("domainCount", 1);
-        ((delegate*<b.LanguageSupport*, void>)Module.Fn("FreeNativeHandle", typeof(b.LanguageSupport*)))(&support);
+        ((delegate*<CrtImplementationDetails.LanguageSupport*, void>)Module.Fn("FreeNativeHandle", typeof(CrtImplementationDetails.LanguageSupport*)))(&support);
         Assert.AreEqual(1, Module.Get<int>("exitHookRegistered"));
     }
     [Test, Order(4)]
