@@ -1439,7 +1439,7 @@ static partial class Module1 {
     /// Frees the element block and zeroes first, last and end, so a later destroy or reserve sees
     /// an empty vector.
     /// </summary>
-    static unsafe void DestroyVector(std.hp* t) {
+    static unsafe void DestroyVector(std.FloatVector* t) {
         var first = *(void**)((nint)t + 12);
         if (first != null) {
             delete(first);
@@ -1451,43 +1451,43 @@ static partial class Module1 {
     /// <summary>
     /// Elements are destroyed before their block is freed.
     /// </summary>
-    static unsafe void DestroyVector(std.hq* t) {
-        var first = *(std.hs**)((nint)t + 12);
+    static unsafe void DestroyVector(std.FloatVectorTable* t) {
+        var first = *(std.FloatVectorList**)((nint)t + 12);
         if (first != null) {
             var category = default(_Nonscalar_ptr_iterator_tag);
-            DestroyVectorRange(first, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
+            DestroyVectorRange(first, *(std.FloatVectorList**)((nint)t + 16), (std.FloatVectorListAllocator*)((nint)t + 8), category);
             delete(*(void**)((nint)t + 12));
         }
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
     }
-    static unsafe void DestroyVector(std.hs* t) {
-        var first = *(std.hp**)((nint)t + 12);
+    static unsafe void DestroyVector(std.FloatVectorList* t) {
+        var first = *(std.FloatVector**)((nint)t + 12);
         if (first != null) {
             var category = default(_Nonscalar_ptr_iterator_tag);
-            DestroyVectorRange(first, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
+            DestroyVectorRange(first, *(std.FloatVector**)((nint)t + 16), (std.FloatVectorAllocator*)((nint)t + 8), category);
             delete(*(void**)((nint)t + 12));
         }
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
     }
-    static unsafe void DeallocateBlock(std.CopyOnlyRecord* t, float* _Ptr, uint _Count) {
+    static unsafe void DeallocateBlock(std.FloatAllocator* t, float* _Ptr, uint _Count) {
         delete(_Ptr);
     }
-    static unsafe void DestroyRange(std.hq* t, std.hs* _First, std.hs* _Last) {
+    static unsafe void DestroyRange(std.FloatVectorTable* t, std.FloatVectorList* _First, std.FloatVectorList* _Last) {
         var category = default(_Nonscalar_ptr_iterator_tag);
-        DestroyVectorRange(_First, _Last, (std.CopyOnlyBlock*)((nint)t + 8), category);
+        DestroyVectorRange(_First, _Last, (std.FloatVectorListAllocator*)((nint)t + 8), category);
     }
-    static unsafe void DestroyRange(std.hs* t, std.hp* _First, std.hp* _Last) {
+    static unsafe void DestroyRange(std.FloatVectorList* t, std.FloatVector* _First, std.FloatVector* _Last) {
         var category = default(_Nonscalar_ptr_iterator_tag);
-        DestroyVectorRange(_First, _Last, (std.CopyOnlyCell*)((nint)t + 8), category);
+        DestroyVectorRange(_First, _Last, (std.FloatVectorAllocator*)((nint)t + 8), category);
     }
-    static unsafe void DeallocateBlock(std.CopyOnlyCell* t, std.hp* _Ptr, uint _Count) {
+    static unsafe void DeallocateBlock(std.FloatVectorAllocator* t, std.FloatVector* _Ptr, uint _Count) {
         delete(_Ptr);
     }
-    static unsafe void DeallocateBlock(std.CopyOnlyNode* t, int* _Ptr, uint _Count) {
+    static unsafe void DeallocateBlock(std.IntAllocator* t, int* _Ptr, uint _Count) {
         delete(_Ptr);
     }
     static unsafe int SkipEnumerator(ATL.hh* t, uint celt) {
@@ -2104,7 +2104,7 @@ static partial class Module1 {
     /// Checked element access. _Pos must be below (last - first) / 4, where begin is at +12 and end
     /// at +16. Out-of-range indices go to the invalid-parameter handler.
     /// </summary>
-    static unsafe float* GetVectorItem(std.hp* t, uint _Pos) {
+    static unsafe float* GetVectorItem(std.FloatVector* t, uint _Pos) {
         if (_Pos >= (uint)(*(int*)((nint)t + 16) - *(int*)((nint)t + 12) >> 2)) {
             _invalid_parameter_noinfo();
         }
@@ -2114,42 +2114,42 @@ static partial class Module1 {
     /// The same assignment for the outer vector of 24-byte elements. Surplus elements are destroyed
     /// before the end pointer is moved back.
     /// </summary>
-    static unsafe std.hq* AssignDequeMap(std.hq* t, std.hq* _Right) {
+    static unsafe std.FloatVectorTable* AssignDequeMap(std.FloatVectorTable* t, std.FloatVectorTable* _Right) {
         if (t != _Right) {
-            var rightLast = *(std.hs**)((nint)_Right + 16);
-            var rightFirst = *(std.hs**)((nint)_Right + 12);
+            var rightLast = *(std.FloatVectorList**)((nint)_Right + 16);
+            var rightFirst = *(std.FloatVectorList**)((nint)_Right + 12);
             var count = (int)(((nint)rightLast - (nint)rightFirst) / 24);
             if (count == 0) {
                 ClearVector(t);
             } else {
-                var last = *(std.hs**)((nint)t + 16);
-                var first = *(std.hs**)((nint)t + 12);
+                var last = *(std.FloatVectorList**)((nint)t + 16);
+                var first = *(std.FloatVectorList**)((nint)t + 12);
                 var size = (int)(((nint)last - (nint)first) / 24);
                 if ((uint)count <= (uint)size) {
                     var newLast = CopyBackwardStructs(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
-                    DestroyVectorRange(newLast, *(std.hs**)((nint)t + 16), (std.CopyOnlyBlock*)((nint)t + 8), category);
-                    *(std.hs**)((nint)t + 16) = (std.hs*)(((nint)(*(std.hs**)((nint)_Right + 16)) - (nint)(*(std.hs**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.hs**)((nint)t + 12)));
+                    DestroyVectorRange(newLast, *(std.FloatVectorList**)((nint)t + 16), (std.FloatVectorListAllocator*)((nint)t + 8), category);
+                    *(std.FloatVectorList**)((nint)t + 16) = (std.FloatVectorList*)(((nint)(*(std.FloatVectorList**)((nint)_Right + 16)) - (nint)(*(std.FloatVectorList**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.FloatVectorList**)((nint)t + 12)));
                 } else {
                     int capacity;
                     if (first == null) {
                         capacity = 0;
                     } else {
-                        capacity = (int)(((nint)(*(std.hs**)((nint)t + 20)) - (nint)first) / 24);
+                        capacity = (int)(((nint)(*(std.FloatVectorList**)((nint)t + 20)) - (nint)first) / 24);
                     }
                     if ((uint)count <= (uint)capacity) {
-                        var sourceFirst = *(std.hs**)((nint)_Right + 12);
-                        var sourceMid = (std.hs*)(size * 24 + (nint)sourceFirst);
+                        var sourceFirst = *(std.FloatVectorList**)((nint)_Right + 12);
+                        var sourceMid = (std.FloatVectorList*)(size * 24 + (nint)sourceFirst);
                         CopyBackwardStructs(sourceFirst, sourceMid, first);
-                        *(std.hs**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 16));
+                        *(std.FloatVectorList**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.FloatVectorList**)((nint)_Right + 16), *(std.FloatVectorList**)((nint)t + 16));
                     } else {
                         if (first != null) {
                             DestroyRange(t, first, last);
                             delete(*(void**)((nint)t + 12));
                         }
-                        var newCount = (uint)(((nint)(*(std.hs**)((nint)_Right + 16)) - (nint)(*(std.hs**)((nint)_Right + 12))) / 24);
+                        var newCount = (uint)(((nint)(*(std.FloatVectorList**)((nint)_Right + 16)) - (nint)(*(std.FloatVectorList**)((nint)_Right + 12))) / 24);
                         if (ReserveStructVector(t, newCount)) {
-                            *(std.hs**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.hs**)((nint)_Right + 12), *(std.hs**)((nint)_Right + 16), *(std.hs**)((nint)t + 12));
+                            *(std.FloatVectorList**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.FloatVectorList**)((nint)_Right + 12), *(std.FloatVectorList**)((nint)_Right + 16), *(std.FloatVectorList**)((nint)t + 12));
                         }
                     }
                 }
@@ -2160,19 +2160,19 @@ static partial class Module1 {
     /// <summary>
     /// These elements are 24 bytes wide, so the count is the byte span divided by 24.
     /// </summary>
-    static unsafe std.hs* GetVectorItem(std.hq* t, uint _Pos) {
+    static unsafe std.FloatVectorList* GetVectorItem(std.FloatVectorTable* t, uint _Pos) {
         if (_Pos >= (uint)((*(int*)((nint)t + 16) - *(int*)((nint)t + 12)) / 24)) {
             _invalid_parameter_noinfo();
         }
-        return (std.hs*)((_Pos * 24) + *(uint*)((nint)t + 12));
+        return (std.FloatVectorList*)((_Pos * 24) + *(uint*)((nint)t + 12));
     }
-    static unsafe std.hp* GetVectorItem(std.hs* t, uint _Pos) {
+    static unsafe std.FloatVector* GetVectorItem(std.FloatVectorList* t, uint _Pos) {
         if (_Pos >= (uint)((*(int*)((nint)t + 16) - *(int*)((nint)t + 12)) / 24)) {
             _invalid_parameter_noinfo();
         }
-        return (std.hp*)((_Pos * 24) + *(uint*)((nint)t + 12));
+        return (std.FloatVector*)((_Pos * 24) + *(uint*)((nint)t + 12));
     }
-    static unsafe int* GetVectorItem(std.ht* t, uint _Pos) {
+    static unsafe int* GetVectorItem(std.IntVector* t, uint _Pos) {
         if (_Pos >= (uint)(*(int*)((nint)t + 16) - *(int*)((nint)t + 12) >> 2)) {
             _invalid_parameter_noinfo();
         }
@@ -2215,7 +2215,7 @@ static partial class Module1 {
     /// path.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool ReserveFloatVector(std.hp* t, uint _Capacity) {
+    static unsafe bool ReserveFloatVector(std.FloatVector* t, uint _Capacity) {
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
@@ -2225,13 +2225,13 @@ static partial class Module1 {
         if (1073741823u < _Capacity) {
             FloatVectorTooLong();
         }
-        var buffer = Allocate((std.CopyOnlyRecord*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.FloatAllocator*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 4);
         return true;
     }
-    static unsafe float* FillFloats(std.hp* t, float* _Ptr, uint _Count, float* _Val) {
+    static unsafe float* FillFloats(std.FloatVector* t, float* _Ptr, uint _Count, float* _Val) {
         var remaining = _Count;
         var current = (float*)_Ptr;
         if (0 < _Count) {
@@ -2244,7 +2244,7 @@ static partial class Module1 {
         return (float*)((_Count * 4) + (nint)_Ptr);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool ReserveStructVector(std.hq* t, uint _Capacity) {
+    static unsafe bool ReserveStructVector(std.FloatVectorTable* t, uint _Capacity) {
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
@@ -2256,14 +2256,14 @@ static partial class Module1 {
         if (178956970u < _Capacity) {
             FloatVectorTableTooLong();
         }
-        var buffer = Allocate((std.CopyOnlyBlock*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.FloatVectorListAllocator*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 24);
         return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool ReserveStructVector(std.hs* t, uint _Capacity) {
+    static unsafe bool ReserveStructVector(std.FloatVectorList* t, uint _Capacity) {
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
@@ -2273,14 +2273,14 @@ static partial class Module1 {
         if (178956970u < _Capacity) {
             FloatVectorListTooLong();
         }
-        var buffer = Allocate((std.CopyOnlyCell*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.FloatVectorAllocator*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 24);
         return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool ReserveUintVector(std.kf* t, uint _Capacity) {
+    static unsafe bool ReserveUintVector(std.UintVector* t, uint _Capacity) {
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
@@ -2290,13 +2290,13 @@ static partial class Module1 {
         if (1073741823u < _Capacity) {
             UintVectorTooLong();
         }
-        var buffer = Allocate((std.CopyOnlySlot*)((nint)t + 8), _Capacity);
+        var buffer = Allocate((std.UintAllocator*)((nint)t + 8), _Capacity);
         *(int*)((nint)t + 12) = (int)buffer;
         *(int*)((nint)t + 16) = (int)buffer;
         *(int*)((nint)t + 20) = (int)((nint)buffer + _Capacity * 4);
         return true;
     }
-    static unsafe void ReleaseUintBuffer(std.kf* t) {
+    static unsafe void ReleaseUintBuffer(std.UintVector* t) {
         var first = *(void**)((nint)t + 12);
         if (first != null) {
             delete(first);
@@ -2305,7 +2305,7 @@ static partial class Module1 {
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
     }
-    static unsafe uint* FillUints(std.kf* t, uint* _Ptr, uint _Count, uint* _Val) {
+    static unsafe uint* FillUints(std.UintVector* t, uint* _Ptr, uint _Count, uint* _Val) {
         var remaining = _Count;
         var current = (uint*)_Ptr;
         if (0 < _Count) {
@@ -2317,16 +2317,16 @@ static partial class Module1 {
         }
         return (uint*)((_Count * 4) + (nint)_Ptr);
     }
-    static unsafe void DeallocateBlock(std.CopyOnlySlot* t, uint* _Ptr, uint _Count) {
+    static unsafe void DeallocateBlock(std.UintAllocator* t, uint* _Ptr, uint _Count) {
         delete(_Ptr);
     }
-    static unsafe void DeallocateBlock(std.CopyOnlyToken* t, RtVertexSelectionWeight* _Ptr, uint _Count) {
+    static unsafe void DeallocateBlock(std.VertexSelectionWeightAllocator* t, RtVertexSelectionWeight* _Ptr, uint _Count) {
         delete(_Ptr);
     }
-    static unsafe void DeallocateBlock(std.CopyOnlyHandle* t, tagRtPoint* _Ptr, uint _Count) {
+    static unsafe void DeallocateBlock(std.PointAllocator* t, tagRtPoint* _Ptr, uint _Count) {
         delete(_Ptr);
     }
-    static unsafe int* FillInts(std.ht* t, int* _Ptr, uint _Count, int* _Val) {
+    static unsafe int* FillInts(std.IntVector* t, int* _Ptr, uint _Count, int* _Val) {
         var remaining = _Count;
         var current = (int*)_Ptr;
         if (0 < _Count) {
@@ -2342,7 +2342,7 @@ static partial class Module1 {
     /// Iterators hold the container proxy at +0 and the element pointer at +4. Begin must not be
     /// after end.
     /// </summary>
-    static unsafe std.jk* GetBeginIterator(std.hp* t, std.jk* x) {
+    static unsafe std.jk* GetBeginIterator(std.FloatVector* t, std.jk* x) {
         void* first = *(void**)((nint)t + 12);
         *(void**)x = null;
         if (!((nuint)(nint)first <= (uint)(*(int*)((nint)t + 16)))) {
@@ -2352,7 +2352,7 @@ static partial class Module1 {
         *(void**)((nint)x + 4) = first;
         return x;
     }
-    static unsafe std.jk* GetEndIterator(std.hp* t, std.jk* x) {
+    static unsafe std.jk* GetEndIterator(std.FloatVector* t, std.jk* x) {
         void* last = *(void**)((nint)t + 16);
         *(void**)x = null;
         if (!((uint)(*(int*)((nint)t + 12)) <= (nuint)(nint)last)) {
@@ -2362,14 +2362,14 @@ static partial class Module1 {
         *(void**)((nint)x + 4) = last;
         return x;
     }
-    static unsafe std.hs* CopyBackwardStructs(std.hs* _First, std.hs* _Last, std.hs* _Dest) {
-        var result = (std.hs*)(((nint)_Last - (nint)_First) / 24 * 24 + (nint)_Dest);
+    static unsafe std.FloatVectorList* CopyBackwardStructs(std.FloatVectorList* _First, std.FloatVectorList* _Last, std.FloatVectorList* _Dest) {
+        var result = (std.FloatVectorList*)(((nint)_Last - (nint)_First) / 24 * 24 + (nint)_Dest);
         var current = _First;
         if (_First != _Last) {
             var offset = (nint)_Dest - (nint)_First;
             do {
-                AssignStructVector((std.hs*)(offset + (nint)current), current);
-                current = (std.hs*)((nint)current + 24);
+                AssignStructVector((std.FloatVectorList*)(offset + (nint)current), current);
+                current = (std.FloatVectorList*)((nint)current + 24);
             } while (current != _Last);
         }
         return result;
@@ -2385,7 +2385,7 @@ static partial class Module1 {
         }
         return (float*)end;
     }
-    static unsafe float* CopyFloatsTo(std.hp* t, float* _First, float* _Last, float* _Ptr) {
+    static unsafe float* CopyFloatsTo(std.FloatVector* t, float* _First, float* _Last, float* _Ptr) {
         var byteCount = (int)((uint)((int)((nint)_Last - (nint)_First) >> 2) * 4);
         var end = byteCount + (int)(nint)_Ptr;
         if ((uint)((int)((nint)_Last - (nint)_First) >> 2) > 0) {
@@ -2408,21 +2408,21 @@ static partial class Module1 {
     /// Copies back to front. The destination ranges may then overlap a source that lies earlier in
     /// memory. Returns the new start.
     /// </summary>
-    static unsafe std.hp* CopyVectorsBackward(std.hp* _First, std.hp* _Last, std.hp* _Dest) {
-        std.hp* current;
-        var result = (std.hp*)((nint)_Dest - (((nint)_Last - (nint)_First) / 24 * 24));
+    static unsafe std.FloatVector* CopyVectorsBackward(std.FloatVector* _First, std.FloatVector* _Last, std.FloatVector* _Dest) {
+        std.FloatVector* current;
+        var result = (std.FloatVector*)((nint)_Dest - (((nint)_Last - (nint)_First) / 24 * 24));
         var source = _Last;
         if (source != _First) {
-            var offset = (std.hp*)((nint)_Dest - (nint)_Last);
+            var offset = (std.FloatVector*)((nint)_Dest - (nint)_Last);
             do {
-                source = (std.hp*)((nint)source - 24);
+                source = (std.FloatVector*)((nint)source - 24);
                 current = source;
-                AssignFloatVector((std.hp*)((nint)offset + (nint)source), current);
+                AssignFloatVector((std.FloatVector*)((nint)offset + (nint)source), current);
             } while (current != _First);
         }
         return result;
     }
-    static unsafe int* CopyIntsTo(std.ht* t, int* _First, int* _Last, int* _Ptr) {
+    static unsafe int* CopyIntsTo(std.IntVector* t, int* _First, int* _Last, int* _Ptr) {
         var byteCount = (int)((uint)((int)((nint)_Last - (nint)_First) >> 2) * 4);
         var end = byteCount + (int)(nint)_Ptr;
         if ((uint)((int)((nint)_Last - (nint)_First) >> 2) > 0) {
@@ -2438,7 +2438,7 @@ static partial class Module1 {
         }
         return (int*)start;
     }
-    static unsafe uint* CopyUintsTo(std.kf* t, uint* _First, uint* _Last, uint* _Ptr) {
+    static unsafe uint* CopyUintsTo(std.UintVector* t, uint* _First, uint* _Last, uint* _Ptr) {
         var byteCount = (int)((uint)((int)((nint)_Last - (nint)_First) >> 2) * 4);
         var end = byteCount + (int)(nint)_Ptr;
         if ((uint)((int)((nint)_Last - (nint)_First) >> 2) > 0) {
@@ -2460,7 +2460,7 @@ static partial class Module1 {
     /// is overwritten and the tail is copy-constructed. Otherwise the block is freed and a new
     /// exact-size one is reserved.
     /// </summary>
-    static unsafe std.hp* AssignFloatVector(std.hp* t, std.hp* _Right) {
+    static unsafe std.FloatVector* AssignFloatVector(std.FloatVector* t, std.FloatVector* _Right) {
         if (t != _Right) {
             var rightLast = *(float**)((nint)_Right + 16);
             var rightFirst = *(float**)((nint)_Right + 12);
@@ -2504,7 +2504,7 @@ static partial class Module1 {
     /// Copy-constructs in place. A null slot is a no-op, and the placement delete on failure
     /// releases nothing.
     /// </summary>
-    static unsafe void ConstructElement(std.CopyOnlyBlock* t, std.hs* _Ptr, std.hs* _Val) {
+    static unsafe void ConstructElement(std.FloatVectorListAllocator* t, std.FloatVectorList* _Ptr, std.FloatVectorList* _Val) {
         var target = _Ptr;
         void* place = _Ptr;
         var constructed = false;
@@ -2522,7 +2522,7 @@ static partial class Module1 {
             }
         }
     }
-    static unsafe void ConstructElement(std.CopyOnlyCell* t, std.hp* _Ptr, std.hp* _Val) {
+    static unsafe void ConstructElement(std.FloatVectorAllocator* t, std.FloatVector* _Ptr, std.FloatVector* _Val) {
         var target = _Ptr;
         void* place = _Ptr;
         var constructed = false;
@@ -2681,7 +2681,7 @@ static partial class Module1 {
             }
         }
     }
-    static unsafe float* UninitializedCopyFloats(std.hp* t, float* _First, float* _Last, float* _Ptr) {
+    static unsafe float* UninitializedCopyFloats(std.FloatVector* t, float* _First, float* _Last, float* _Ptr) {
         var byteCount = (int)((uint)((int)((nint)_Last - (nint)_First) >> 2) * 4);
         var end = byteCount + (int)(nint)_Ptr;
         if ((uint)((int)((nint)_Last - (nint)_First) >> 2) > 0) {
@@ -2693,42 +2693,42 @@ static partial class Module1 {
     /// The same three-case assignment for vectors of 24-byte elements. When the target shrinks,
     /// elements beyond the new end are destroyed.
     /// </summary>
-    static unsafe std.hs* AssignStructVector(std.hs* t, std.hs* _Right) {
+    static unsafe std.FloatVectorList* AssignStructVector(std.FloatVectorList* t, std.FloatVectorList* _Right) {
         if (t != _Right) {
-            var rightLast = *(std.hp**)((nint)_Right + 16);
-            var rightFirst = *(std.hp**)((nint)_Right + 12);
+            var rightLast = *(std.FloatVector**)((nint)_Right + 16);
+            var rightFirst = *(std.FloatVector**)((nint)_Right + 12);
             var count = (int)(((nint)rightLast - (nint)rightFirst) / 24);
             if (count == 0) {
                 ClearVector(t);
             } else {
-                var last = *(std.hp**)((nint)t + 16);
-                var first = *(std.hp**)((nint)t + 12);
+                var last = *(std.FloatVector**)((nint)t + 16);
+                var first = *(std.FloatVector**)((nint)t + 12);
                 var size = (int)(((nint)last - (nint)first) / 24);
                 if ((uint)count <= (uint)size) {
                     var newLast = CopyVectorsForward(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
-                    DestroyVectorRange(newLast, *(std.hp**)((nint)t + 16), (std.CopyOnlyCell*)((nint)t + 8), category);
-                    *(std.hp**)((nint)t + 16) = (std.hp*)(((nint)(*(std.hp**)((nint)_Right + 16)) - (nint)(*(std.hp**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.hp**)((nint)t + 12)));
+                    DestroyVectorRange(newLast, *(std.FloatVector**)((nint)t + 16), (std.FloatVectorAllocator*)((nint)t + 8), category);
+                    *(std.FloatVector**)((nint)t + 16) = (std.FloatVector*)(((nint)(*(std.FloatVector**)((nint)_Right + 16)) - (nint)(*(std.FloatVector**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.FloatVector**)((nint)t + 12)));
                 } else {
                     int capacity;
                     if (first == null) {
                         capacity = 0;
                     } else {
-                        capacity = (int)(((nint)(*(std.hp**)((nint)t + 20)) - (nint)first) / 24);
+                        capacity = (int)(((nint)(*(std.FloatVector**)((nint)t + 20)) - (nint)first) / 24);
                     }
                     if ((uint)count <= (uint)capacity) {
-                        var sourceFirst = *(std.hp**)((nint)_Right + 12);
-                        var sourceMid = (std.hp*)(size * 24 + (nint)sourceFirst);
+                        var sourceFirst = *(std.FloatVector**)((nint)_Right + 12);
+                        var sourceMid = (std.FloatVector*)(size * 24 + (nint)sourceFirst);
                         CopyVectorsForward(sourceFirst, sourceMid, first);
-                        *(std.hp**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 16));
+                        *(std.FloatVector**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.FloatVector**)((nint)_Right + 16), *(std.FloatVector**)((nint)t + 16));
                     } else {
                         if (first != null) {
                             DestroyRange(t, first, last);
                             delete(*(void**)((nint)t + 12));
                         }
-                        var newCount = (uint)(((nint)(*(std.hp**)((nint)_Right + 16)) - (nint)(*(std.hp**)((nint)_Right + 12))) / 24);
+                        var newCount = (uint)(((nint)(*(std.FloatVector**)((nint)_Right + 16)) - (nint)(*(std.FloatVector**)((nint)_Right + 12))) / 24);
                         if (ReserveStructVector(t, newCount)) {
-                            *(std.hp**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.hp**)((nint)_Right + 12), *(std.hp**)((nint)_Right + 16), *(std.hp**)((nint)t + 12));
+                            *(std.FloatVector**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.FloatVector**)((nint)_Right + 12), *(std.FloatVector**)((nint)_Right + 16), *(std.FloatVector**)((nint)t + 12));
                         }
                     }
                 }
@@ -2736,7 +2736,7 @@ static partial class Module1 {
         }
         return t;
     }
-    static unsafe std.jl* GetBeginIterator(std.hs* t, std.jl* x) {
+    static unsafe std.jl* GetBeginIterator(std.FloatVectorList* t, std.jl* x) {
         void* first = *(void**)((nint)t + 12);
         *(void**)x = null;
         if (!((nuint)(nint)first <= (uint)(*(int*)((nint)t + 16)))) {
@@ -2746,7 +2746,7 @@ static partial class Module1 {
         *(void**)((nint)x + 4) = first;
         return x;
     }
-    static unsafe std.jl* GetEndIterator(std.hs* t, std.jl* x) {
+    static unsafe std.jl* GetEndIterator(std.FloatVectorList* t, std.jl* x) {
         void* last = *(void**)((nint)t + 16);
         *(void**)x = null;
         if (!((uint)(*(int*)((nint)t + 12)) <= (nuint)(nint)last)) {
@@ -2815,14 +2815,14 @@ static partial class Module1 {
     /// Assigns the elements one by one through the element's own copy-assignment, front to back.
     /// Returns the past-the-end destination.
     /// </summary>
-    static unsafe std.hp* CopyVectorsForward(std.hp* _First, std.hp* _Last, std.hp* _Dest) {
-        var result = (std.hp*)(((nint)_Last - (nint)_First) / 24 * 24 + (nint)_Dest);
+    static unsafe std.FloatVector* CopyVectorsForward(std.FloatVector* _First, std.FloatVector* _Last, std.FloatVector* _Dest) {
+        var result = (std.FloatVector*)(((nint)_Last - (nint)_First) / 24 * 24 + (nint)_Dest);
         var current = _First;
         if (current != _Last) {
             var offset = (nint)_Dest - (nint)_First;
             do {
-                AssignFloatVector((std.hp*)(offset + (nint)current), current);
-                current = (std.hp*)((nint)current + 24);
+                AssignFloatVector((std.FloatVector*)(offset + (nint)current), current);
+                current = (std.FloatVector*)((nint)current + 24);
             } while (current != _Last);
         }
         return result;

@@ -372,19 +372,19 @@ namespace std {
     struct basic_string { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    struct hp { }
+    struct FloatVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    struct hq { }
+    struct FloatVectorTable { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    struct hs { }
+    struct FloatVectorList { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    struct ht { }
+    struct IntVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    struct kf { }
+    struct UintVector { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct hv { }
@@ -423,25 +423,25 @@ namespace std {
     struct ku { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlyBlock { }
+    struct FloatVectorListAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlyCell { }
+    struct FloatVectorAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlyHandle { }
+    struct PointAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlyNode { }
+    struct IntAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlyRecord { }
+    struct FloatAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlySlot { }
+    struct UintAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
-    struct CopyOnlyToken { }
+    struct VertexSelectionWeightAllocator { }
 }
 namespace CrtImplementationDetails {
     [StructLayout(LayoutKind.Sequential, Size = 4)]

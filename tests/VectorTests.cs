@@ -3,17 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
 public unsafe class VectorTests {
-    static readonly delegate*<std.hp*, uint, bool> Reserve = (delegate*<std.hp*, uint, bool>)Module.Fn("ReserveFloatVector", typeof(std.hp*), typeof(uint));
-    static readonly delegate*<std.hp*, uint, float*> FloatAt = (delegate*<std.hp*, uint, float*>)Module.Fn("GetVectorItem", typeof(std.hp*), typeof(uint));
-    static readonly delegate*<std.hs*, uint, std.hp*> RowAt = (delegate*<std.hs*, uint, std.hp*>)Module.Fn("GetVectorItem", typeof(std.hs*), typeof(uint));
-    static readonly delegate*<std.hq*, uint, std.hs*> TableAt = (delegate*<std.hq*, uint, std.hs*>)Module.Fn("GetVectorItem", typeof(std.hq*), typeof(uint));
-    static readonly delegate*<std.hp*, std.jk*, std.jk*> Begin = (delegate*<std.hp*, std.jk*, std.jk*>)Module.Fn("GetBeginIterator", typeof(std.hp*), typeof(std.jk*));
-    static readonly delegate*<std.hp*, std.jk*, std.jk*> End = (delegate*<std.hp*, std.jk*, std.jk*>)Module.Fn("GetEndIterator", typeof(std.hp*), typeof(std.jk*));
+    static readonly delegate*<std.FloatVector*, uint, bool> Reserve = (delegate*<std.FloatVector*, uint, bool>)Module.Fn("ReserveFloatVector", typeof(std.FloatVector*), typeof(uint));
+    static readonly delegate*<std.FloatVector*, uint, float*> FloatAt = (delegate*<std.FloatVector*, uint, float*>)Module.Fn("GetVectorItem", typeof(std.FloatVector*), typeof(uint));
+    static readonly delegate*<std.FloatVectorList*, uint, std.FloatVector*> RowAt = (delegate*<std.FloatVectorList*, uint, std.FloatVector*>)Module.Fn("GetVectorItem", typeof(std.FloatVectorList*), typeof(uint));
+    static readonly delegate*<std.FloatVectorTable*, uint, std.FloatVectorList*> TableAt = (delegate*<std.FloatVectorTable*, uint, std.FloatVectorList*>)Module.Fn("GetVectorItem", typeof(std.FloatVectorTable*), typeof(uint));
+    static readonly delegate*<std.FloatVector*, std.jk*, std.jk*> Begin = (delegate*<std.FloatVector*, std.jk*, std.jk*>)Module.Fn("GetBeginIterator", typeof(std.FloatVector*), typeof(std.jk*));
+    static readonly delegate*<std.FloatVector*, std.jk*, std.jk*> End = (delegate*<std.FloatVector*, std.jk*, std.jk*>)Module.Fn("GetEndIterator", typeof(std.FloatVector*), typeof(std.jk*));
     static readonly delegate*<std.jj*, std.jm*, int> Count = (delegate*<std.jj*, std.jm*, int>)Module.Fn("ComputeVectorCount", typeof(std.jj*), typeof(std.jm*));
-    static readonly delegate*<std.hp*, float*, uint, float*, float*> Fill = (delegate*<std.hp*, float*, uint, float*, float*>)Module.Fn("FillFloats", typeof(std.hp*), typeof(float*), typeof(uint), typeof(float*));
-    static readonly delegate*<std.hp*, float*, float*, float*, float*> CopyTo = (delegate*<std.hp*, float*, float*, float*, float*>)Module.Fn("CopyFloatsTo", typeof(std.hp*), typeof(float*), typeof(float*), typeof(float*));
+    static readonly delegate*<std.FloatVector*, float*, uint, float*, float*> Fill = (delegate*<std.FloatVector*, float*, uint, float*, float*>)Module.Fn("FillFloats", typeof(std.FloatVector*), typeof(float*), typeof(uint), typeof(float*));
+    static readonly delegate*<std.FloatVector*, float*, float*, float*, float*> CopyTo = (delegate*<std.FloatVector*, float*, float*, float*, float*>)Module.Fn("CopyFloatsTo", typeof(std.FloatVector*), typeof(float*), typeof(float*), typeof(float*));
     static readonly delegate*<float*, float*, float*, float*> MoveBack = (delegate*<float*, float*, float*, float*>)Module.Fn("MoveFloatsBackward", typeof(float*), typeof(float*), typeof(float*));
-    static readonly delegate*<std.hp*, std.hp*, std.hp*, std.hp*> RowsBack = (delegate*<std.hp*, std.hp*, std.hp*, std.hp*>)Module.Fn("CopyVectorsBackward", typeof(std.hp*), typeof(std.hp*), typeof(std.hp*));
+    static readonly delegate*<std.FloatVector*, std.FloatVector*, std.FloatVector*, std.FloatVector*> RowsBack = (delegate*<std.FloatVector*, std.FloatVector*, std.FloatVector*, std.FloatVector*>)Module.Fn("CopyVectorsBackward", typeof(std.FloatVector*), typeof(std.FloatVector*), typeof(std.FloatVector*));
     static readonly delegate*<uint*, uint*, uint*, void> Median3 = (delegate*<uint*, uint*, uint*, void>)Module.Fn("MedianOfThreeUint", typeof(uint*), typeof(uint*), typeof(uint*));
     static readonly delegate*<uint*, uint*, uint*, void> Median9 = (delegate*<uint*, uint*, uint*, void>)Module.Fn("MedianOfNineUint", typeof(uint*), typeof(uint*), typeof(uint*));
     static readonly delegate*<std.ku*, uint*, uint*, std.ku*> Partition = (delegate*<std.ku*, uint*, uint*, std.ku*>)Module.Fn("PartitionUint", typeof(std.ku*), typeof(uint*), typeof(uint*));
@@ -107,45 +107,45 @@ public unsafe class VectorTests {
     [Test]
     public void ReserveFloatVectorResetsAndEnforcesTheLimit() {
         byte* v = Vec(new float[] { 1, 2 }, 2);
-        Assert.IsFalse(Reserve((std.hp*)v, 0));
+        Assert.IsFalse(Reserve((std.FloatVector*)v, 0));
         Assert.AreEqual(new[] { 0, 0, 0 }, new[] { *(int*)(v + 12), *(int*)(v + 16), *(int*)(v + 20) });
-        Assert.IsTrue(Reserve((std.hp*)v, 5));
+        Assert.IsTrue(Reserve((std.FloatVector*)v, 5));
         Assert.AreNotEqual((IntPtr)0, (IntPtr)First(v));
         Assert.AreEqual((IntPtr)First(v), (IntPtr)Last(v));
         Assert.AreEqual(5, Capacity(v, 4));
         var p = (IntPtr)v;
-        var e = Assert.Throws<InvalidOperationException>(() => Reserve((std.hp*)p, 0x40000000u));
+        var e = Assert.Throws<InvalidOperationException>(() => Reserve((std.FloatVector*)p, 0x40000000u));
         Assert.AreEqual("vector<T> too long", e.Message);
         Assert.AreEqual((IntPtr)0, (IntPtr)First(v));
     }
 
     [Test]
     public void AssignFloatVectorCoversEachCase() {
-        CheckAssign(Module.Fn("AssignFloatVector", typeof(std.hp*), typeof(std.hp*)), 0);
+        CheckAssign(Module.Fn("AssignFloatVector", typeof(std.FloatVector*), typeof(std.FloatVector*)), 0);
     }
 
     [Test]
     public void AssignStructVectorCoversEachCaseAndCopiesDeep() {
-        CheckAssign(Module.Fn("AssignStructVector", typeof(std.hs*), typeof(std.hs*)), 1);
+        CheckAssign(Module.Fn("AssignStructVector", typeof(std.FloatVectorList*), typeof(std.FloatVectorList*)), 1);
     }
 
     [Test]
     public void AssignDequeMapCoversEachCaseAndCopiesDeep() {
-        CheckAssign(Module.Fn("AssignDequeMap", typeof(std.hq*), typeof(std.hq*)), 2);
+        CheckAssign(Module.Fn("AssignDequeMap", typeof(std.FloatVectorTable*), typeof(std.FloatVectorTable*)), 2);
     }
 
     [Test]
     public void GetVectorItemAddressesElementsInRange() {
         byte* floats = Vec(new float[] { 1, 2, 3 }, 3);
-        float* item = FloatAt((std.hp*)floats, 2);
+        float* item = FloatAt((std.FloatVector*)floats, 2);
         Assert.AreEqual((IntPtr)(First(floats) + 8), (IntPtr)item);
         Assert.AreEqual(3f, *item);
         byte* rows = Vec(Data(1, 3, 1), 3);
-        var row = (byte*)RowAt((std.hs*)rows, 2);
+        var row = (byte*)RowAt((std.FloatVectorList*)rows, 2);
         Assert.AreEqual((IntPtr)(First(rows) + 48), (IntPtr)row);
         Assert.AreEqual("[30]", Show(row, 0));
         byte* tables = Vec(Data(2, 2, 1), 2);
-        Assert.AreEqual((IntPtr)(First(tables) + 24), (IntPtr)TableAt((std.hq*)tables, 1));
+        Assert.AreEqual((IntPtr)(First(tables) + 24), (IntPtr)TableAt((std.FloatVectorTable*)tables, 1));
     }
 
     [Test]
@@ -153,8 +153,8 @@ public unsafe class VectorTests {
         byte* v = Vec(new float[] { 1, 2, 3, 4, 5 }, 8);
         *(byte**)v = v;
         long begin, end;
-        Assert.AreEqual((IntPtr)(&begin), (IntPtr)Begin((std.hp*)v, (std.jk*)&begin));
-        Assert.AreEqual((IntPtr)(&end), (IntPtr)End((std.hp*)v, (std.jk*)&end));
+        Assert.AreEqual((IntPtr)(&begin), (IntPtr)Begin((std.FloatVector*)v, (std.jk*)&begin));
+        Assert.AreEqual((IntPtr)(&end), (IntPtr)End((std.FloatVector*)v, (std.jk*)&end));
         Assert.AreEqual((IntPtr)v, (IntPtr)((byte**)&begin)[0]);
         Assert.AreEqual((IntPtr)First(v), (IntPtr)((byte**)&begin)[1]);
         Assert.AreEqual((IntPtr)v, (IntPtr)((byte**)&end)[0]);
@@ -182,8 +182,8 @@ public unsafe class VectorTests {
     [Test]
     public void CopyVectorsBackwardShiftsOverlappingRows() {
         byte* rows = Vec(new object[] { new float[] { 1, 2 }, new float[] { 3 }, new float[0] }, 3);
-        var first = (std.hp*)First(rows);
-        var result = RowsBack(first, (std.hp*)((byte*)first + 48), (std.hp*)((byte*)first + 72));
+        var first = (std.FloatVector*)First(rows);
+        var result = RowsBack(first, (std.FloatVector*)((byte*)first + 48), (std.FloatVector*)((byte*)first + 72));
         Assert.AreEqual((IntPtr)((byte*)first + 24), (IntPtr)result);
         Assert.AreEqual("[[1,2],[1,2],[3]]", Show(rows, 1));
         Bump(First(rows), 0);
