@@ -19,10 +19,10 @@ static partial class Module1 {
     internal static unsafe void* __onexitbegin_m;
     internal static unsafe void* __onexitend_m;
     // The module globals that the exit-time destructors tear down.
-    internal static ATL.co moduleSectionA;
+    internal static ATL.CComObjectRootEx_CComMultiThreadModel moduleSectionA;
     internal static CRsNodeFactory nodeFactory;
     internal static CRsDoFactory doFactory;
-    internal static ATL.co moduleSectionB;
+    internal static ATL.CComObjectRootEx_CComMultiThreadModel moduleSectionB;
     internal static CRsNurbsPluginModule pluginModule;
 
     /// <summary>
@@ -177,7 +177,7 @@ static partial class Module1 {
         }
     }
     static unsafe void DestroyModuleSectionA() {
-        fixed (ATL.co* section = &moduleSectionA) {
+        fixed (ATL.CComObjectRootEx_CComMultiThreadModel* section = &moduleSectionA) {
             DeleteAutoCriticalSection(section);
         }
     }
@@ -192,7 +192,7 @@ static partial class Module1 {
         }
     }
     static unsafe void DestroyModuleSectionB() {
-        fixed (ATL.co* section = &moduleSectionB) {
+        fixed (ATL.CComObjectRootEx_CComMultiThreadModel* section = &moduleSectionB) {
             DeleteAutoCriticalSection(section);
         }
     }

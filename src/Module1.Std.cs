@@ -70,7 +70,7 @@ static partial class Module1 {
     static unsafe std.FloatVectorList* CopyConstructVector(std.FloatVectorList* t, std.FloatVectorList* _Right) {
         var first = *(std.FloatVector**)((nint)_Right + 12);
         var last = *(std.FloatVector**)((nint)_Right + 16);
-        if (ReserveStructVector(t, (uint)(((nint)last - (nint)first) / 24))) {
+        if (ReserveVectorOfVectors(t, (uint)(((nint)last - (nint)first) / 24))) {
             *(std.FloatVector**)((nint)t + 16) = UninitializedCopyVectors(t, first, last, *(std.FloatVector**)((nint)t + 12));
         }
         return t;

@@ -765,7 +765,7 @@ static partial class Module1 {
     static int ReturnZero(int _param0) {
         return 0;
     }
-    static unsafe IRsNode* GetRsNode(ATL.ba* t) {
+    static unsafe IRsNode* GetRsNode(ATL.CComPtrBase_IRsNode* t) {
         return *(IRsNode**)t;
     }
     static unsafe ATL._ATL_CATMAP_ENTRY* GetCategoryMap() {
@@ -813,17 +813,17 @@ static partial class Module1 {
         *(void**)t = null;
         return t;
     }
-    static unsafe IRnEncapsulator* GetEncapsulator(ATL.dy* t) {
+    static unsafe IRnEncapsulator* GetEncapsulator(ATL.CComPtrBase_IRnEncapsulator* t) {
         return *(IRnEncapsulator**)t;
     }
-    static unsafe IRnEncapsulator** GetEncapsulatorAddress(ATL.dy* t) {
+    static unsafe IRnEncapsulator** GetEncapsulatorAddress(ATL.CComPtrBase_IRnEncapsulator* t) {
         return (IRnEncapsulator**)t;
     }
-    static unsafe ATL.dz* GetEncapsulatorTarget(ATL.dy* t) {
-        return *(ATL.dz**)t;
+    static unsafe ATL._NoAddRefReleaseOnCComPtr_IRnEncapsulator* GetEncapsulatorTarget(ATL.CComPtrBase_IRnEncapsulator* t) {
+        return *(ATL._NoAddRefReleaseOnCComPtr_IRnEncapsulator**)t;
     }
-    static unsafe ATL.eb* GetBaseNodeTarget(ATL.ea* t) {
-        return *(ATL.eb**)t;
+    static unsafe ATL._NoAddRefReleaseOnCComPtr_IRsBaseNode* GetBaseNodeTarget(ATL.CComPtrBase_IRsBaseNode* t) {
+        return *(ATL._NoAddRefReleaseOnCComPtr_IRsBaseNode**)t;
     }
     /// <summary>
     /// A null source gives a null BSTR, not an empty allocation. A failed SysAllocString throws
@@ -859,13 +859,13 @@ static partial class Module1 {
     static unsafe void RegisterAtExitD() {
         _atexit_m((delegate*<void>)&DestroyModuleSectionB);
     }
-    static unsafe uint IncrementRefFieldA(ATL.ev* t) {
+    static unsafe uint AddRef(ATL.ev* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 4));
     }
-    static unsafe uint IncrementRefFieldA(ATL.ew* t) {
+    static unsafe uint AddRef(ATL.ew* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 4));
     }
-    static unsafe uint IncrementRefFieldA(ATL.ex* t) {
+    static unsafe uint AddRef(ATL.ex* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 4));
     }
     /// <summary>
@@ -930,7 +930,7 @@ static partial class Module1 {
         }
         return 0;
     }
-    static unsafe void DeleteAutoCriticalSection(ATL.co* t) {
+    static unsafe void DeleteAutoCriticalSection(ATL.CComObjectRootEx_CComMultiThreadModel* t) {
         var section = (ATL.CComAutoDeleteCriticalSection*)((nint)t + 4);
         var initialized = (ATL.CComAutoDeleteCriticalSection*)((nint)section + 24);
         if (*(bool*)initialized) {
@@ -948,7 +948,7 @@ static partial class Module1 {
     static unsafe void DestroyPluginModule(CRsNurbsPluginModule* t) {
         TermModule((ATL.fh*)t);
     }
-    static unsafe uint IncrementPluginRef(ATL.fj* t) {
+    static unsafe uint AddRef(ATL.fj* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 16));
     }
     static unsafe void ReleaseModule(ATL.fi* t) {
@@ -1024,32 +1024,32 @@ static partial class Module1 {
             Free(*(void**)t);
         }
     }
-    static unsafe uint IncrementRefFieldB(ATL.fw* t) {
+    static unsafe uint AddRef(ATL.fw* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 12));
     }
-    static unsafe uint IncrementRefFieldB(ATL.fx* t) {
+    static unsafe uint AddRef(ATL.fx* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 12));
     }
-    static unsafe uint IncrementRefFieldB(ATL.fy* t) {
+    static unsafe uint AddRef(ATL.fy* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 12));
     }
-    static unsafe uint IncrementRefFieldC(ATL.fz* t) {
+    static unsafe uint AddRef(ATL.CComObject_CComEnum_A* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 24));
     }
     /// <summary>
     /// Rewinds the cursor at +16 to the start pointer at +8.
     /// </summary>
-    static unsafe int ResetEnumerator(ATL.ga* t) {
+    static unsafe int ResetEnumerator(ATL.CComEnumImpl_A* t) {
         *(void**)((nint)t + 16) = *(void**)((nint)t + 8);
         return 0;
     }
-    static unsafe uint IncrementRefFieldB(ATL.gb* t) {
+    static unsafe uint AddRef(ATL.gb* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 12));
     }
-    static unsafe uint IncrementRefFieldC(ATL.gc* t) {
+    static unsafe uint AddRef(ATL.CComObject_CComEnum_B* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 24));
     }
-    static unsafe int ResetEnumerator(ATL.gd* t) {
+    static unsafe int ResetEnumerator(ATL.CComEnumImpl_B* t) {
         *(void**)((nint)t + 16) = *(void**)((nint)t + 8);
         return 0;
     }
@@ -1058,7 +1058,7 @@ static partial class Module1 {
     /// pointer at +12. Returns S_FALSE (1) when fewer than celt remained. For example, 3 left and
     /// celt 5 moves 3 and returns 1. A celt of 0 is E_INVALIDARG.
     /// </summary>
-    static unsafe int SkipEnumerator(ATL.ga* t, uint celt) {
+    static unsafe int SkipEnumerator(ATL.CComEnumImpl_A* t, uint celt) {
         if (celt == 0) {
             return -2147024809;
         }
@@ -1073,7 +1073,7 @@ static partial class Module1 {
         *(int*)((nint)t + 16) = (int)(skipped * 4 + current);
         return (celt != skipped) ? 1 : 0;
     }
-    static unsafe int SkipEnumerator(ATL.gd* t, uint celt) {
+    static unsafe int SkipEnumerator(ATL.CComEnumImpl_B* t, uint celt) {
         if (celt == 0) {
             return -2147024809;
         }
@@ -1249,14 +1249,14 @@ static partial class Module1 {
     /// the owner can free the whole chain later. The size check rejects requests within 8 of
     /// uint.MaxValue before adding.
     /// </summary>
-    static unsafe void* AllocSafeBuffer(ATL._ATL_SAFE_ALLOCA_IMPL.cp* t, uint nRequestedSize) {
+    static unsafe void* AllocSafeBuffer(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager_CCRTAllocator* t, uint nRequestedSize) {
         var totalSize = 0U;
         if (uint.MaxValue - nRequestedSize >= 8) {
             totalSize = nRequestedSize + 8;
         } else {
             AtlThrow(-2147024809);
         }
-        var node = (ATL._ATL_SAFE_ALLOCA_IMPL.cp.CAtlSafeAllocBufferNode*)malloc(totalSize);
+        var node = (ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager_CCRTAllocator.CAtlSafeAllocBufferNode*)malloc(totalSize);
         if (node == null) {
             return null;
         }
@@ -1292,14 +1292,14 @@ static partial class Module1 {
             Free(*(void**)t);
         }
     }
-    static unsafe uint IncrementRefFieldC(ATL.gr* t) {
+    static unsafe uint AddRef(ATL.CComObject_CComEnum_C* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 24));
     }
-    static unsafe int ResetEnumerator(ATL.gs* t) {
+    static unsafe int ResetEnumerator(ATL.CComEnumImpl_C* t) {
         *(void**)((nint)t + 16) = *(void**)((nint)t + 8);
         return 0;
     }
-    static unsafe int SkipEnumerator(ATL.gs* t, uint celt) {
+    static unsafe int SkipEnumerator(ATL.CComEnumImpl_C* t, uint celt) {
         if (celt == 0) {
             return -2147024809;
         }
@@ -1403,23 +1403,23 @@ static partial class Module1 {
             Free(*(void**)t);
         }
     }
-    static unsafe uint IncrementRefFieldD(ATL.he* t) {
+    static unsafe uint AddRef(ATL.he* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 20));
     }
-    static unsafe uint IncrementRefFieldE(ATL.hf* t) {
+    static unsafe uint AddRef(ATL.hf* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 8));
     }
-    static unsafe uint IncrementRefFieldC(ATL.hg* t) {
+    static unsafe uint AddRef(ATL.CComObject_CComEnum_D* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 24));
     }
-    static unsafe int ResetEnumerator(ATL.hh* t) {
+    static unsafe int ResetEnumerator(ATL.CComEnumImpl_D* t) {
         *(void**)((nint)t + 16) = *(void**)((nint)t + 8);
         return 0;
     }
-    static unsafe uint IncrementRefFieldC(ATL.hi* t) {
+    static unsafe uint AddRef(ATL.CComObject_CComEnum_E* t) {
         return (uint)InterlockedIncrement((int*)((nint)t + 24));
     }
-    static unsafe int ResetEnumerator(ATL.hj* t) {
+    static unsafe int ResetEnumerator(ATL.CComEnumImpl_E* t) {
         *(void**)((nint)t + 16) = *(void**)((nint)t + 8);
         return 0;
     }
@@ -1490,7 +1490,7 @@ static partial class Module1 {
     static unsafe void DeallocateBlock(std.IntAllocator* t, int* _Ptr, uint _Count) {
         delete(_Ptr);
     }
-    static unsafe int SkipEnumerator(ATL.hh* t, uint celt) {
+    static unsafe int SkipEnumerator(ATL.CComEnumImpl_D* t, uint celt) {
         if (celt == 0) {
             return -2147024809;
         }
@@ -1505,7 +1505,7 @@ static partial class Module1 {
         *(int*)((nint)t + 16) = (int)(skipped * 4 + current);
         return (celt != skipped) ? 1 : 0;
     }
-    static unsafe int SkipEnumerator(ATL.hj* t, uint celt) {
+    static unsafe int SkipEnumerator(ATL.CComEnumImpl_E* t, uint celt) {
         if (celt == 0) {
             return -2147024809;
         }
@@ -1677,7 +1677,7 @@ static partial class Module1 {
     /// <summary>
     /// Frees the executable thunk only when one was allocated.
     /// </summary>
-    static unsafe void DestroyWndProcThunk(ATL.ao* t) {
+    static unsafe void DestroyWndProcThunk(ATL.CWindowImplRoot_CWindow* t) {
         var thunk = (ATL.CWndProcThunk*)((nint)t + 8);
         var code = *(void**)((nint)thunk + 12);
         if (code != null) {
@@ -1718,7 +1718,7 @@ static partial class Module1 {
     /// <summary>
     /// The inline buffer at t+4 belongs to the object itself, so only a heap pointer is freed.
     /// </summary>
-    static unsafe void FreeStringBuffer(ATL.be* t) {
+    static unsafe void FreeStringBuffer(ATL.CA2AEX_128* t) {
         var buffer = *(sbyte**)t;
         if ((nint)buffer != (nint)t + 4) {
             Free(buffer);
@@ -1729,7 +1729,7 @@ static partial class Module1 {
     /// 128-byte inline storage at t+4 when the string fits and heap memory otherwise. A null psz
     /// stores null.
     /// </summary>
-    static unsafe void AssignStringBuffer(ATL.be* t, sbyte* psz) {
+    static unsafe void AssignStringBuffer(ATL.CA2AEX_128* t, sbyte* psz) {
         if (psz == null) {
             *(void**)t = null;
         } else {
@@ -2000,31 +2000,31 @@ static partial class Module1 {
         *isUndoable = (byte)1;
         return 0;
     }
-    unsafe static IRsEventLogSession** GetEventLogSessionSlot(ATL.bb* t) {
+    unsafe static IRsEventLogSession** GetEventLogSessionSlot(ATL.CComPtrBase_IRsEventLogSession* t) {
         return (IRsEventLogSession**)t;
     }
-    unsafe static ATL.jf* GetEventLogSession(ATL.bb* t) {
-        return *(ATL.jf**)t;
+    unsafe static ATL._NoAddRefReleaseOnCComPtr_IRsEventLogSession* GetEventLogSession(ATL.CComPtrBase_IRsEventLogSession* t) {
+        return *(ATL._NoAddRefReleaseOnCComPtr_IRsEventLogSession**)t;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe static bool IsEventLogSessionNull(ATL.bb* t) {
+    unsafe static bool IsEventLogSessionNull(ATL.CComPtrBase_IRsEventLogSession* t) {
         return *(int*)t == 0;
     }
-    static unsafe IRsBaseNode* GetBaseNode(ATL.ea* t) {
+    static unsafe IRsBaseNode* GetBaseNode(ATL.CComPtrBase_IRsBaseNode* t) {
         return *(IRsBaseNode**)t;
     }
     static unsafe ATL.iz* InitNullPointer(ATL.iz* t) {
         *(void**)t = null;
         return t;
     }
-    unsafe static IRnPlaneControlSurface* GetPlaneControlSurface(ATL.jg* t) {
+    unsafe static IRnPlaneControlSurface* GetPlaneControlSurface(ATL.CComPtrBase_IRnPlaneControlSurface* t) {
         return *(IRnPlaneControlSurface**)t;
     }
     unsafe static ATL.jb* InitNullPointer(ATL.jb* t) {
         *(void**)t = null;
         return t;
     }
-    unsafe static IRsConnector** GetConnectorSlot(ATL.jh* t) {
+    unsafe static IRsConnector** GetConnectorSlot(ATL.CComPtrBase_IRsConnector* t) {
         return (IRsConnector**)t;
     }
     /// <summary>
@@ -2114,7 +2114,7 @@ static partial class Module1 {
     /// The same assignment for the outer vector of 24-byte elements. Surplus elements are destroyed
     /// before the end pointer is moved back.
     /// </summary>
-    static unsafe std.FloatVectorTable* AssignDequeMap(std.FloatVectorTable* t, std.FloatVectorTable* _Right) {
+    static unsafe std.FloatVectorTable* AssignFloatVectorTable(std.FloatVectorTable* t, std.FloatVectorTable* _Right) {
         if (t != _Right) {
             var rightLast = *(std.FloatVectorList**)((nint)_Right + 16);
             var rightFirst = *(std.FloatVectorList**)((nint)_Right + 12);
@@ -2126,7 +2126,7 @@ static partial class Module1 {
                 var first = *(std.FloatVectorList**)((nint)t + 12);
                 var size = (int)(((nint)last - (nint)first) / 24);
                 if ((uint)count <= (uint)size) {
-                    var newLast = CopyBackwardStructs(rightFirst, rightLast, first);
+                    var newLast = CopyVectorsForward(rightFirst, rightLast, first);
                     var category = default(_Nonscalar_ptr_iterator_tag);
                     DestroyVectorRange(newLast, *(std.FloatVectorList**)((nint)t + 16), (std.FloatVectorListAllocator*)((nint)t + 8), category);
                     *(std.FloatVectorList**)((nint)t + 16) = (std.FloatVectorList*)(((nint)(*(std.FloatVectorList**)((nint)_Right + 16)) - (nint)(*(std.FloatVectorList**)((nint)_Right + 12))) / 24 * 24 + (nint)(*(std.FloatVectorList**)((nint)t + 12)));
@@ -2140,7 +2140,7 @@ static partial class Module1 {
                     if ((uint)count <= (uint)capacity) {
                         var sourceFirst = *(std.FloatVectorList**)((nint)_Right + 12);
                         var sourceMid = (std.FloatVectorList*)(size * 24 + (nint)sourceFirst);
-                        CopyBackwardStructs(sourceFirst, sourceMid, first);
+                        CopyVectorsForward(sourceFirst, sourceMid, first);
                         *(std.FloatVectorList**)((nint)t + 16) = UninitializedCopyVectors(t, sourceMid, *(std.FloatVectorList**)((nint)_Right + 16), *(std.FloatVectorList**)((nint)t + 16));
                     } else {
                         if (first != null) {
@@ -2148,7 +2148,7 @@ static partial class Module1 {
                             delete(*(void**)((nint)t + 12));
                         }
                         var newCount = (uint)(((nint)(*(std.FloatVectorList**)((nint)_Right + 16)) - (nint)(*(std.FloatVectorList**)((nint)_Right + 12))) / 24);
-                        if (ReserveStructVector(t, newCount)) {
+                        if (ReserveVectorOfVectors(t, newCount)) {
                             *(std.FloatVectorList**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.FloatVectorList**)((nint)_Right + 12), *(std.FloatVectorList**)((nint)_Right + 16), *(std.FloatVectorList**)((nint)t + 12));
                         }
                     }
@@ -2181,7 +2181,7 @@ static partial class Module1 {
     /// <summary>
     /// Reassigns only when the pointers differ. The AddRef/Release is left to AtlComPtrAssign.
     /// </summary>
-    static unsafe IRdMesh* AssignMeshPointer(ATL.hm* t, ATL.hm* lp) {
+    static unsafe IRdMesh* AssignMeshPointer(ATL.CComPtr_IRdMesh* t, ATL.CComPtr_IRdMesh* lp) {
         var source = *(IRdMesh**)lp;
         var current = *(IRdMesh**)t;
         if (current != source) {
@@ -2244,7 +2244,7 @@ static partial class Module1 {
         return (float*)((_Count * 4) + (nint)_Ptr);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool ReserveStructVector(std.FloatVectorTable* t, uint _Capacity) {
+    static unsafe bool ReserveVectorOfVectors(std.FloatVectorTable* t, uint _Capacity) {
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
@@ -2263,7 +2263,7 @@ static partial class Module1 {
         return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool ReserveStructVector(std.FloatVectorList* t, uint _Capacity) {
+    static unsafe bool ReserveVectorOfVectors(std.FloatVectorList* t, uint _Capacity) {
         *(int*)((nint)t + 12) = 0;
         *(int*)((nint)t + 16) = 0;
         *(int*)((nint)t + 20) = 0;
@@ -2342,7 +2342,7 @@ static partial class Module1 {
     /// Iterators hold the container proxy at +0 and the element pointer at +4. Begin must not be
     /// after end.
     /// </summary>
-    static unsafe std.jk* GetBeginIterator(std.FloatVector* t, std.jk* x) {
+    static unsafe std.FloatVectorIterator* GetBeginIterator(std.FloatVector* t, std.FloatVectorIterator* x) {
         void* first = *(void**)((nint)t + 12);
         *(void**)x = null;
         if (!((nuint)(nint)first <= (uint)(*(int*)((nint)t + 16)))) {
@@ -2352,7 +2352,7 @@ static partial class Module1 {
         *(void**)((nint)x + 4) = first;
         return x;
     }
-    static unsafe std.jk* GetEndIterator(std.FloatVector* t, std.jk* x) {
+    static unsafe std.FloatVectorIterator* GetEndIterator(std.FloatVector* t, std.FloatVectorIterator* x) {
         void* last = *(void**)((nint)t + 16);
         *(void**)x = null;
         if (!((uint)(*(int*)((nint)t + 12)) <= (nuint)(nint)last)) {
@@ -2362,13 +2362,13 @@ static partial class Module1 {
         *(void**)((nint)x + 4) = last;
         return x;
     }
-    static unsafe std.FloatVectorList* CopyBackwardStructs(std.FloatVectorList* _First, std.FloatVectorList* _Last, std.FloatVectorList* _Dest) {
+    static unsafe std.FloatVectorList* CopyVectorsForward(std.FloatVectorList* _First, std.FloatVectorList* _Last, std.FloatVectorList* _Dest) {
         var result = (std.FloatVectorList*)(((nint)_Last - (nint)_First) / 24 * 24 + (nint)_Dest);
         var current = _First;
         if (_First != _Last) {
             var offset = (nint)_Dest - (nint)_First;
             do {
-                AssignStructVector((std.FloatVectorList*)(offset + (nint)current), current);
+                AssignFloatVectorList((std.FloatVectorList*)(offset + (nint)current), current);
                 current = (std.FloatVectorList*)((nint)current + 24);
             } while (current != _Last);
         }
@@ -2377,7 +2377,7 @@ static partial class Module1 {
     /// <summary>
     /// Copies the block whose start is _Dest. An empty range does not call memmove_s.
     /// </summary>
-    static unsafe float* CopyBackwardFloats(float* _First, float* _Last, float* _Dest) {
+    static unsafe float* CopyFloatsForward(float* _First, float* _Last, float* _Dest) {
         var byteCount = (int)((nint)_Last - (nint)_First >> 2) * 4;
         var end = byteCount + (int)(nint)_Dest;
         if ((nint)_Last - (nint)_First >> 2 > 0) {
@@ -2472,7 +2472,7 @@ static partial class Module1 {
                 var first = *(float**)((nint)t + 12);
                 var size = (int)((nint)(*(float**)((nint)t + 16)) - (nint)first >> 2);
                 if ((uint)count <= (uint)size) {
-                    CopyBackwardFloats(rightFirst, rightLast, first);
+                    CopyFloatsForward(rightFirst, rightLast, first);
                     *(float**)((nint)t + 16) = (float*)(((nint)(*(float**)((nint)_Right + 16)) - (nint)(*(float**)((nint)_Right + 12)) >> 2) * 4 + (nint)(*(float**)((nint)t + 12)));
                 } else {
                     int capacity;
@@ -2484,7 +2484,7 @@ static partial class Module1 {
                     if ((uint)count <= (uint)capacity) {
                         var sourceFirst = *(float**)((nint)_Right + 12);
                         var sourceMid = (float*)(size * 4 + (nint)sourceFirst);
-                        CopyBackwardFloats(sourceFirst, sourceMid, first);
+                        CopyFloatsForward(sourceFirst, sourceMid, first);
                         *(float**)((nint)t + 16) = UninitializedCopyFloats(t, sourceMid, *(float**)((nint)_Right + 16), *(float**)((nint)t + 16));
                     } else {
                         if (first != null) {
@@ -2546,7 +2546,7 @@ static partial class Module1 {
     /// smaller and everything after it is larger, so the caller recurses only on the two outer
     /// parts.
     /// </summary>
-    static unsafe std.ku* PartitionUint(std.ku* t, uint* _First, uint* _Last) {
+    static unsafe std.UintPointerPair* PartitionUint(std.UintPointerPair* t, uint* _First, uint* _Last) {
         // The pivot starts at the middle element after a median-of-three, or median-of-nine for
         // ranges over 40. For example, 10 elements give mid = _First + 5.
         var mid = (uint*)(((nint)_Last - (nint)_First >> 2) / 2 * 4 + (nint)_First);
@@ -2693,7 +2693,7 @@ static partial class Module1 {
     /// The same three-case assignment for vectors of 24-byte elements. When the target shrinks,
     /// elements beyond the new end are destroyed.
     /// </summary>
-    static unsafe std.FloatVectorList* AssignStructVector(std.FloatVectorList* t, std.FloatVectorList* _Right) {
+    static unsafe std.FloatVectorList* AssignFloatVectorList(std.FloatVectorList* t, std.FloatVectorList* _Right) {
         if (t != _Right) {
             var rightLast = *(std.FloatVector**)((nint)_Right + 16);
             var rightFirst = *(std.FloatVector**)((nint)_Right + 12);
@@ -2727,7 +2727,7 @@ static partial class Module1 {
                             delete(*(void**)((nint)t + 12));
                         }
                         var newCount = (uint)(((nint)(*(std.FloatVector**)((nint)_Right + 16)) - (nint)(*(std.FloatVector**)((nint)_Right + 12))) / 24);
-                        if (ReserveStructVector(t, newCount)) {
+                        if (ReserveVectorOfVectors(t, newCount)) {
                             *(std.FloatVector**)((nint)t + 16) = UninitializedCopyVectors(t, *(std.FloatVector**)((nint)_Right + 12), *(std.FloatVector**)((nint)_Right + 16), *(std.FloatVector**)((nint)t + 12));
                         }
                     }
@@ -2736,7 +2736,7 @@ static partial class Module1 {
         }
         return t;
     }
-    static unsafe std.jl* GetBeginIterator(std.FloatVectorList* t, std.jl* x) {
+    static unsafe std.FloatVectorListIterator* GetBeginIterator(std.FloatVectorList* t, std.FloatVectorListIterator* x) {
         void* first = *(void**)((nint)t + 12);
         *(void**)x = null;
         if (!((nuint)(nint)first <= (uint)(*(int*)((nint)t + 16)))) {
@@ -2746,7 +2746,7 @@ static partial class Module1 {
         *(void**)((nint)x + 4) = first;
         return x;
     }
-    static unsafe std.jl* GetEndIterator(std.FloatVectorList* t, std.jl* x) {
+    static unsafe std.FloatVectorListIterator* GetEndIterator(std.FloatVectorList* t, std.FloatVectorListIterator* x) {
         void* last = *(void**)((nint)t + 16);
         *(void**)x = null;
         if (!((uint)(*(int*)((nint)t + 12)) <= (nuint)(nint)last)) {

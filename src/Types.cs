@@ -193,7 +193,7 @@ namespace ATL {
     struct _U_MENUorID { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    struct ao { }
+    struct CWindowImplRoot_CWindow { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct ap { }
@@ -205,31 +205,31 @@ namespace ATL {
     struct az { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct ba { }
+    struct CComPtrBase_IRsNode { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct bb { }
+    struct CComPtrBase_IRsEventLogSession { }
     [StructLayout(LayoutKind.Sequential, Size = 132)]
     [NativeCppClass]
-    struct be { }
+    struct CA2AEX_128 { }
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
-    struct co { }
+    struct CComObjectRootEx_CComMultiThreadModel { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct dd { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct dy { }
+    struct CComPtrBase_IRnEncapsulator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct dz { }
+    struct _NoAddRefReleaseOnCComPtr_IRnEncapsulator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct ea { }
+    struct CComPtrBase_IRsBaseNode { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct eb { }
+    struct _NoAddRefReleaseOnCComPtr_IRsBaseNode { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     struct ev { }
@@ -268,19 +268,19 @@ namespace ATL {
     struct fy { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
-    struct fz { }
+    struct CComObject_CComEnum_A { }
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
-    struct ga { }
+    struct CComEnumImpl_A { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     struct gb { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
-    struct gc { }
+    struct CComObject_CComEnum_B { }
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
-    struct gd { }
+    struct CComEnumImpl_B { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     struct gg { }
@@ -292,10 +292,10 @@ namespace ATL {
     struct gp { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
-    struct gr { }
+    struct CComObject_CComEnum_C { }
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
-    struct gs { }
+    struct CComEnumImpl_C { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     struct gu { }
@@ -316,19 +316,19 @@ namespace ATL {
     struct hf { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
-    struct hg { }
+    struct CComObject_CComEnum_D { }
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
-    struct hh { }
+    struct CComEnumImpl_D { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
-    struct hi { }
+    struct CComObject_CComEnum_E { }
     [StructLayout(LayoutKind.Sequential, Size = 20)]
     [NativeCppClass]
-    struct hj { }
+    struct CComEnumImpl_E { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct hm { }
+    struct CComPtr_IRdMesh { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     struct ie { }
@@ -349,18 +349,18 @@ namespace ATL {
     struct jb { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct jf { }
+    struct _NoAddRefReleaseOnCComPtr_IRsEventLogSession { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct jg { }
+    struct CComPtrBase_IRnPlaneControlSurface { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct jh { }
+    struct CComPtrBase_IRsConnector { }
 }
 namespace ATL._ATL_SAFE_ALLOCA_IMPL {
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
-    struct cp {
+    struct CAtlSafeAllocBufferManager_CCRTAllocator {
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         [NativeCppClass]
         internal struct CAtlSafeAllocBufferNode { }
@@ -411,16 +411,16 @@ namespace std {
     struct jj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    struct jk { }
+    struct FloatVectorIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    struct jl { }
+    struct FloatVectorListIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     struct jm { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    struct ku { }
+    struct UintPointerPair { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     [NativeCppClass]
     struct FloatVectorListAllocator { }

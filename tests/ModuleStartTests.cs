@@ -82,7 +82,7 @@ public unsafe class ModuleStartTests {
     public void UnloadTearsTheModuleGlobalsDownOnce() {
         var init = (delegate*<ATL.CComCriticalSection*, int>)Module.Fn("InitCriticalSectionSafe", typeof(ATL.CComCriticalSection*));
         var flags = new bool*[4];
-        fixed (ATL.co* a = &Module1.moduleSectionA, d = &Module1.moduleSectionB)
+        fixed (ATL.CComObjectRootEx_CComMultiThreadModel* a = &Module1.moduleSectionA, d = &Module1.moduleSectionB)
         fixed (CRsNodeFactory* node = &Module1.nodeFactory)
         fixed (CRsDoFactory* data = &Module1.doFactory) {
             var sections = new[] { (byte*)a + 4, (byte*)node + 8, (byte*)data + 8, (byte*)d + 4 };

@@ -7,8 +7,8 @@ public unsafe class VectorTests {
     static readonly delegate*<std.FloatVector*, uint, float*> FloatAt = (delegate*<std.FloatVector*, uint, float*>)Module.Fn("GetVectorItem", typeof(std.FloatVector*), typeof(uint));
     static readonly delegate*<std.FloatVectorList*, uint, std.FloatVector*> RowAt = (delegate*<std.FloatVectorList*, uint, std.FloatVector*>)Module.Fn("GetVectorItem", typeof(std.FloatVectorList*), typeof(uint));
     static readonly delegate*<std.FloatVectorTable*, uint, std.FloatVectorList*> TableAt = (delegate*<std.FloatVectorTable*, uint, std.FloatVectorList*>)Module.Fn("GetVectorItem", typeof(std.FloatVectorTable*), typeof(uint));
-    static readonly delegate*<std.FloatVector*, std.jk*, std.jk*> Begin = (delegate*<std.FloatVector*, std.jk*, std.jk*>)Module.Fn("GetBeginIterator", typeof(std.FloatVector*), typeof(std.jk*));
-    static readonly delegate*<std.FloatVector*, std.jk*, std.jk*> End = (delegate*<std.FloatVector*, std.jk*, std.jk*>)Module.Fn("GetEndIterator", typeof(std.FloatVector*), typeof(std.jk*));
+    static readonly delegate*<std.FloatVector*, std.FloatVectorIterator*, std.FloatVectorIterator*> Begin = (delegate*<std.FloatVector*, std.FloatVectorIterator*, std.FloatVectorIterator*>)Module.Fn("GetBeginIterator", typeof(std.FloatVector*), typeof(std.FloatVectorIterator*));
+    static readonly delegate*<std.FloatVector*, std.FloatVectorIterator*, std.FloatVectorIterator*> End = (delegate*<std.FloatVector*, std.FloatVectorIterator*, std.FloatVectorIterator*>)Module.Fn("GetEndIterator", typeof(std.FloatVector*), typeof(std.FloatVectorIterator*));
     static readonly delegate*<std.jj*, std.jm*, int> Count = (delegate*<std.jj*, std.jm*, int>)Module.Fn("ComputeVectorCount", typeof(std.jj*), typeof(std.jm*));
     static readonly delegate*<std.FloatVector*, float*, uint, float*, float*> Fill = (delegate*<std.FloatVector*, float*, uint, float*, float*>)Module.Fn("FillFloats", typeof(std.FloatVector*), typeof(float*), typeof(uint), typeof(float*));
     static readonly delegate*<std.FloatVector*, float*, float*, float*, float*> CopyTo = (delegate*<std.FloatVector*, float*, float*, float*, float*>)Module.Fn("CopyFloatsTo", typeof(std.FloatVector*), typeof(float*), typeof(float*), typeof(float*));
@@ -16,7 +16,7 @@ public unsafe class VectorTests {
     static readonly delegate*<std.FloatVector*, std.FloatVector*, std.FloatVector*, std.FloatVector*> RowsBack = (delegate*<std.FloatVector*, std.FloatVector*, std.FloatVector*, std.FloatVector*>)Module.Fn("CopyVectorsBackward", typeof(std.FloatVector*), typeof(std.FloatVector*), typeof(std.FloatVector*));
     static readonly delegate*<uint*, uint*, uint*, void> Median3 = (delegate*<uint*, uint*, uint*, void>)Module.Fn("MedianOfThreeUint", typeof(uint*), typeof(uint*), typeof(uint*));
     static readonly delegate*<uint*, uint*, uint*, void> Median9 = (delegate*<uint*, uint*, uint*, void>)Module.Fn("MedianOfNineUint", typeof(uint*), typeof(uint*), typeof(uint*));
-    static readonly delegate*<std.ku*, uint*, uint*, std.ku*> Partition = (delegate*<std.ku*, uint*, uint*, std.ku*>)Module.Fn("PartitionUint", typeof(std.ku*), typeof(uint*), typeof(uint*));
+    static readonly delegate*<std.UintPointerPair*, uint*, uint*, std.UintPointerPair*> Partition = (delegate*<std.UintPointerPair*, uint*, uint*, std.UintPointerPair*>)Module.Fn("PartitionUint", typeof(std.UintPointerPair*), typeof(uint*), typeof(uint*));
     static readonly delegate*<uint*, uint*, uint*, void> InsertionSort = (delegate*<uint*, uint*, uint*, void>)Module.Fn("InsertionSortUint", typeof(uint*), typeof(uint*), typeof(uint*));
     static readonly delegate*<uint*, uint*, void> HeapSort = (delegate*<uint*, uint*, void>)Module.Fn("HeapSortUint", typeof(uint*), typeof(uint*));
     static readonly delegate*<uint*, int, int, uint, void> SiftDown = (delegate*<uint*, int, int, uint, void>)Module.Fn("SiftDownUint", typeof(uint*), typeof(int), typeof(int), typeof(uint));
@@ -125,13 +125,13 @@ public unsafe class VectorTests {
     }
 
     [Test]
-    public void AssignStructVectorCoversEachCaseAndCopiesDeep() {
-        CheckAssign(Module.Fn("AssignStructVector", typeof(std.FloatVectorList*), typeof(std.FloatVectorList*)), 1);
+    public void AssignFloatVectorListCoversEachCaseAndCopiesDeep() {
+        CheckAssign(Module.Fn("AssignFloatVectorList", typeof(std.FloatVectorList*), typeof(std.FloatVectorList*)), 1);
     }
 
     [Test]
-    public void AssignDequeMapCoversEachCaseAndCopiesDeep() {
-        CheckAssign(Module.Fn("AssignDequeMap", typeof(std.FloatVectorTable*), typeof(std.FloatVectorTable*)), 2);
+    public void AssignFloatVectorTableCoversEachCaseAndCopiesDeep() {
+        CheckAssign(Module.Fn("AssignFloatVectorTable", typeof(std.FloatVectorTable*), typeof(std.FloatVectorTable*)), 2);
     }
 
     [Test]
@@ -153,8 +153,8 @@ public unsafe class VectorTests {
         byte* v = Vec(new float[] { 1, 2, 3, 4, 5 }, 8);
         *(byte**)v = v;
         long begin, end;
-        Assert.AreEqual((IntPtr)(&begin), (IntPtr)Begin((std.FloatVector*)v, (std.jk*)&begin));
-        Assert.AreEqual((IntPtr)(&end), (IntPtr)End((std.FloatVector*)v, (std.jk*)&end));
+        Assert.AreEqual((IntPtr)(&begin), (IntPtr)Begin((std.FloatVector*)v, (std.FloatVectorIterator*)&begin));
+        Assert.AreEqual((IntPtr)(&end), (IntPtr)End((std.FloatVector*)v, (std.FloatVectorIterator*)&end));
         Assert.AreEqual((IntPtr)v, (IntPtr)((byte**)&begin)[0]);
         Assert.AreEqual((IntPtr)First(v), (IntPtr)((byte**)&begin)[1]);
         Assert.AreEqual((IntPtr)v, (IntPtr)((byte**)&end)[0]);
@@ -229,7 +229,7 @@ public unsafe class VectorTests {
                 long pair;
                 int pivotFirst, pivotLast;
                 fixed (uint* p = a) {
-                    Assert.AreEqual((IntPtr)(&pair), (IntPtr)Partition((std.ku*)&pair, p, p + n));
+                    Assert.AreEqual((IntPtr)(&pair), (IntPtr)Partition((std.UintPointerPair*)&pair, p, p + n));
                     pivotFirst = (int)(((uint**)&pair)[0] - p);
                     pivotLast = (int)(((uint**)&pair)[1] - p);
                 }
