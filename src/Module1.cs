@@ -489,15 +489,9 @@ static partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     static bool NeedsInitialization() {
-        var result = default(bool);
         // The process-wide or native initialization is needed while it has not run yet, in this
         // domain or an earlier one.
-        if (HasPerProcess() && !perProcessInitialized || HasNative() && !nativeInitialized && (int)__native_startup_state == 0) {
-            result = true;
-        } else {
-            result = false;
-        }
-        return result;
+        return HasPerProcess() && !perProcessInitialized || HasNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
     }
     static void ResetExitHookFlag() {
         exitHookRegistered = 0;
@@ -663,13 +657,7 @@ static partial class Module1 {
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
     static bool HasFiberValue() {
-        var result = default(bool);
-        if (GetLockObject() == null) {
-            result = false;
-        } else {
-            result = true;
-        }
-        return result;
+        return GetLockObject() != null;
     }
     /// <summary>
     /// The first entry installs a new lock object and resets the depth. Nested entries only
@@ -720,13 +708,12 @@ static partial class Module1 {
     }
     [DebuggerStepThrough]
     static unsafe int _initatexit_m() {
-        var expected = true;
         var result = 0;
-        if (EnsureInitialized() == expected) {
+        if (EnsureInitialized()) {
             // 128 bytes hold 32 function pointers, matching the capacity of 32. The begin and end
             // pointers are stored encoded and start equal, which means the list is empty.
             var buffer = Marshal.AllocHGlobal(128);
-            __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            __onexitbegin_m = _encode_pointer(buffer.ToPointer());
             __onexitend_m = __onexitbegin_m;
             __exit_list_size = 32;
             result = 1;
@@ -735,10 +722,9 @@ static partial class Module1 {
     }
     [DebuggerStepThrough]
     static unsafe int _initatexit_app_domain() {
-        var expected = true;
-        if (EnsureInitialized() == expected) {
+        if (EnsureInitialized()) {
             var buffer = Marshal.AllocHGlobal(128);
-            __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            __onexitbegin_app_domain = _encode_pointer(buffer.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32;
         }
@@ -942,7 +928,7 @@ static partial class Module1 {
     /// The host reads the plugin version from this constant.
     /// </summary>
     static unsafe int GetNurbsPluginVersion(CRpNurbsPlugin* t, uint* pdwVersion) {
-        *(uint*)pdwVersion = 1638401u;
+        *pdwVersion = 1638401u;
         return 0;
     }
     static unsafe void DestroyPluginModule(CRsNurbsPluginModule* t) {
@@ -965,13 +951,13 @@ static partial class Module1 {
         if (lpszPathName == null) {
             return 0;
         }
-        var nameStart = (char*)lpszPathName;
-        var current = (char*)lpszPathName;
+        var nameStart = lpszPathName;
+        var current = lpszPathName;
         if (*(ushort*)lpszPathName != 0) {
             while (true) {
                 // CharNextW steps whole characters, so a separator is only recognised at a
                 // character boundary.
-                var next = (char*)CharNextW(current);
+                var next = CharNextW(current);
                 switch (*(ushort*)current) {
                 case 92:
                 case 47:
@@ -1273,7 +1259,7 @@ static partial class Module1 {
         if (uint.MaxValue - tLeft < tRight) {
             return -2147024809;
         }
-        *(uint*)ptResult = tLeft + tRight;
+        *ptResult = tLeft + tRight;
         return 0;
     }
     /// <summary>
@@ -2064,7 +2050,7 @@ static partial class Module1 {
     /// without touching its outputs.
     /// </summary>
     static unsafe int GetModifierFlags(CRnNurbsModifier* t, RtMeshModifierFlags* pFlags) {
-        *(RtMeshModifierFlags*)pFlags = RtMeshModifierFlags.rt_MESH_MOD_UPDATE;
+        *pFlags = RtMeshModifierFlags.rt_MESH_MOD_UPDATE;
         return 0;
     }
     static unsafe int BeginEdit(CRnNurbsModifier* t, IRsEditor* pMeshEditor, IRcUndoRedoGroup* pUndoRedo) {
@@ -2233,10 +2219,10 @@ static partial class Module1 {
     }
     static unsafe float* FillFloats(std.FloatVector* t, float* _Ptr, uint _Count, float* _Val) {
         var remaining = _Count;
-        var current = (float*)_Ptr;
+        var current = _Ptr;
         if (0 < _Count) {
             do {
-                *(float*)current = *(float*)_Val;
+                *current = *_Val;
                 remaining = remaining - 1;
                 current = (float*)((nint)current + 4);
             } while (remaining > 0);
@@ -2307,10 +2293,10 @@ static partial class Module1 {
     }
     static unsafe uint* FillUints(std.UintVector* t, uint* _Ptr, uint _Count, uint* _Val) {
         var remaining = _Count;
-        var current = (uint*)_Ptr;
+        var current = _Ptr;
         if (0 < _Count) {
             do {
-                *(uint*)current = *(uint*)_Val;
+                *current = *_Val;
                 remaining = remaining - 1;
                 current = (uint*)((nint)current + 4);
             } while (remaining > 0);
@@ -2328,10 +2314,10 @@ static partial class Module1 {
     }
     static unsafe int* FillInts(std.IntVector* t, int* _Ptr, uint _Count, int* _Val) {
         var remaining = _Count;
-        var current = (int*)_Ptr;
+        var current = _Ptr;
         if (0 < _Count) {
             do {
-                *(int*)current = *(int*)_Val;
+                *current = *_Val;
                 remaining = remaining - 1;
                 current = (int*)((nint)current + 4);
             } while (remaining > 0);
