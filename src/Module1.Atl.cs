@@ -15,18 +15,18 @@ static partial class Module1 {
     /// <summary>
     /// Destroys count CComBSTR elements from first on, freeing each string.
     /// </summary>
-    static unsafe void atp(uint first, uint count) {
+    static unsafe void CallDestructorsA(uint first, uint count) {
         for (var i = 0u; i < count; i++) {
             ReleaseBstr((ATL.CComBSTR*)(first + i * 4));
         }
     }
-    static void awa(uint first, uint count) {
-        atp(first, count);
+    static void CallDestructorsB(uint first, uint count) {
+        CallDestructorsA(first, count);
     }
-    static void azi(uint first, uint count) {
-        atp(first, count);
+    static void CallDestructorsC(uint first, uint count) {
+        CallDestructorsA(first, count);
     }
-    static void azk(uint first, uint count) {
-        atp(first, count);
+    static void CallDestructorsD(uint first, uint count) {
+        CallDestructorsA(first, count);
     }
 }

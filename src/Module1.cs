@@ -1002,11 +1002,11 @@ static partial class Module1 {
     static unsafe int CreateAggregateInstance(CRsCmdFactory* t, IUnknown* pUnkOuter, _GUID* riid, IUnknown** ppvObject) {
         return -2147467263;
     }
-    static unsafe void ClearArray(ATL.fu* t) {
+    static unsafe void ClearArray(ATL.CAtlArray_A* t) {
         var data = *(void**)t;
         if (data != null) {
             // Elements are destroyed before the buffer is freed.
-            atp((uint)data, *(uint*)((nint)t + 4));
+            CallDestructorsA((uint)data, *(uint*)((nint)t + 4));
             Free(*(void**)t);
         }
     }
@@ -1080,7 +1080,7 @@ static partial class Module1 {
     /// in place.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool GrowArray(ATL.ey* t, uint nNewSize) {
+    static unsafe bool GrowArray(ATL.CAtlArray_E* t, uint nNewSize) {
         var data = *(void**)t;
         var allocated = (uint)*(int*)((nint)t + 8);
         if (nNewSize > allocated) {
@@ -1140,7 +1140,7 @@ static partial class Module1 {
         return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool GrowArray(ATL.gg* t, uint nNewSize) {
+    static unsafe bool GrowArray(ATL.CAtlArray_F* t, uint nNewSize) {
         var data = *(void**)t;
         var allocated = (uint)*(int*)((nint)t + 8);
         if (nNewSize > allocated) {
@@ -1271,10 +1271,10 @@ static partial class Module1 {
     static unsafe int CreateAggregateInstance(CRsDoFactory* t, IUnknown* pUnkOuter, _GUID* riid, IUnknown** ppvObject) {
         return -2147467263;
     }
-    static unsafe void ClearArray(ATL.gp* t) {
+    static unsafe void ClearArray(ATL.CAtlArray_B* t) {
         var data = *(void**)t;
         if (data != null) {
-            awa((uint)data, *(uint*)((nint)t + 4));
+            CallDestructorsB((uint)data, *(uint*)((nint)t + 4));
             Free(*(void**)t);
         }
     }
@@ -1301,7 +1301,7 @@ static partial class Module1 {
         return (celt != skipped) ? 1 : 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool GrowArray(ATL.gu* t, uint nNewSize) {
+    static unsafe bool GrowArray(ATL.CAtlArray_G* t, uint nNewSize) {
         var data = *(void**)t;
         var allocated = (uint)*(int*)((nint)t + 8);
         if (nNewSize > allocated) {
@@ -1375,17 +1375,17 @@ static partial class Module1 {
     static unsafe int CreateAggregateInstance(CRsNodeFactory* t, IUnknown* pUnkOuter, _GUID* riid, IUnknown** ppvObject) {
         return -2147467263;
     }
-    static unsafe void ClearArray(ATL.ha* t) {
+    static unsafe void ClearArray(ATL.CAtlArray_C* t) {
         var data = *(void**)t;
         if (data != null) {
-            azi((uint)data, *(uint*)((nint)t + 4));
+            CallDestructorsC((uint)data, *(uint*)((nint)t + 4));
             Free(*(void**)t);
         }
     }
-    static unsafe void ClearArray(ATL.hc* t) {
+    static unsafe void ClearArray(ATL.CAtlArray_D* t) {
         var data = *(void**)t;
         if (data != null) {
-            azk((uint)data, *(uint*)((nint)t + 4));
+            CallDestructorsD((uint)data, *(uint*)((nint)t + 4));
             Free(*(void**)t);
         }
     }
@@ -1507,7 +1507,7 @@ static partial class Module1 {
         return (celt != skipped) ? 1 : 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool GrowArray(ATL.ie* t, uint nNewSize) {
+    static unsafe bool GrowArray(ATL.CAtlArray_H* t, uint nNewSize) {
         var data = *(void**)t;
         var allocated = (uint)*(int*)((nint)t + 8);
         if (nNewSize > allocated) {
@@ -1559,7 +1559,7 @@ static partial class Module1 {
         return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    static unsafe bool GrowArray(ATL.ih* t, uint nNewSize) {
+    static unsafe bool GrowArray(ATL.CAtlArray_I* t, uint nNewSize) {
         var data = *(void**)t;
         var allocated = (uint)*(int*)((nint)t + 8);
         if (nNewSize > allocated) {

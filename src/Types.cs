@@ -241,7 +241,7 @@ namespace ATL {
     struct ex { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct ey { }
+    struct CAtlArray_E { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct ez { }
@@ -256,7 +256,7 @@ namespace ATL {
     struct fj { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct fu { }
+    struct CAtlArray_A { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
     struct fw { }
@@ -283,13 +283,13 @@ namespace ATL {
     struct CComEnumImpl_B { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct gg { }
+    struct CAtlArray_F { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct gh { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct gp { }
+    struct CAtlArray_B { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     [NativeCppClass]
     struct CComObject_CComEnum_C { }
@@ -298,16 +298,16 @@ namespace ATL {
     struct CComEnumImpl_C { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct gu { }
+    struct CAtlArray_G { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct gv { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct ha { }
+    struct CAtlArray_C { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct hc { }
+    struct CAtlArray_D { }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
     struct he { }
@@ -331,13 +331,13 @@ namespace ATL {
     struct CComPtr_IRdMesh { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct ie { }
+    struct CAtlArray_H { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct ig { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [NativeCppClass]
-    struct ih { }
+    struct CAtlArray_I { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [NativeCppClass]
     struct ii { }
